@@ -1,6 +1,6 @@
 using UnityEngine;
 using System;
-using Raiders;
+using static Raiders;
 
 [Serializable]
 public class Hostage

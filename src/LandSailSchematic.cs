@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Linq;
-using Raiders;
+using static Raiders;
 
 /// <summary>
 /// A vehicle part blueprint with its material cost; schematicNumber 0..5 picks the part, and also

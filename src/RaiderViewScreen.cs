@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using Raiders;
+using static Raiders;
 using System.Linq;
 using SavegameProCore;
 
