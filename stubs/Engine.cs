@@ -456,11 +456,11 @@ namespace UnityEngine
         /// <summary>The fields that Unity serializes: public ones and [SerializeField] ones, of the game's own classes.</summary>
         private static IEnumerable<FieldInfo> SerializedFields(Type type)
         {
-            for (Type t = type; t != null && t.Assembly != typeof(Engine).Assembly; t = t.BaseType)
+            for (Type t = type; t != null && !(t.Namespace ?? "").StartsWith("UnityEngine"); t = t.BaseType)
             {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if ((f.IsPublic && !f.IsNotSerialized) || f.IsDefined(typeof(SerializeField), false))
+                    if ((f.IsPublic && !f.IsDefined(typeof(NonSerializedAttribute), false)) || f.IsDefined(typeof(SerializeField), false))
                         yield return f;
                 }
             }
