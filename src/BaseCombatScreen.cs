@@ -108,12 +108,14 @@ public class BaseCombatScreen : MonoBehaviour
         foreach (Unit unit in _list)
         {
             GameObject itemObject;
-            // The regular row is always created; for type 1 a second, reversed row replaces the
-            // reference, so the first instance is left in the scene unparented.
-            itemObject = Instantiate(Resources.Load("UI-UnitLineItem")) as GameObject;
+            // Type 1 takes the reversed row, any other type the regular one.
             if (_type == 1)
             {
                 itemObject = Instantiate(Resources.Load("UI-UnitLineItemReverse")) as GameObject;
+            }
+            else
+            {
+                itemObject = Instantiate(Resources.Load("UI-UnitLineItem")) as GameObject;
             }
             itemObject.transform.SetParent(_grid.transform, false);
             itemObject.transform.localPosition = Vector3.zero;

@@ -26,7 +26,7 @@ public class BaseFortifyScreen : MonoBehaviour
         SelectedRaiderBase = _base;
         // Affordability is checked against the first player base's wood and scrap, read once here,
         // while the cost labels show the hideout's own inventory.
-        PlayerBase _playerBase = Lists.PlayerBaseList[0];
+        RaiderHideout _playerBase = Lists.PlayerBaseList[0];
         int _timberAmount = _playerBase.inventoryWood;
         int _metalAmount = _playerBase.inventoryScrap;
 

@@ -1022,7 +1022,7 @@ public static class Combat
 	}
     /// <summary>
     /// Decides what happens to defeated units once the battle is over. Killed units die, with cause
-    /// 3 in combat types 20 and 21 and 0 elsewhere. Defeated player units that survive a lost
+    /// 3 in combat types 20 and 21 and 1 elsewhere. Defeated player units that survive a lost
     /// ordinary battle are taken prisoner to the first citadel, or die if it is captured. Surviving
     /// enemies may defect after a player win.
     /// </summary>
@@ -1038,7 +1038,7 @@ public static class Combat
                 }
                 else
                 {
-                    unit.UnitKill(0);
+                    unit.UnitKill(1);
                 }
             }
             if (unit.wasDefeated && unit.isPlayerOwned && !unit.wasKilled && !humanWon && combatType != 5 && combatType != 7 && combatType != 8 && combatType != 20 && combatType != 21 && combatType != 22)
@@ -1304,7 +1304,7 @@ public static class Combat
             }
 
             int randomStaunch = Random.Range(0, oddsOfUsingOneTime);
-            if (SelectedAction == null && randomStaunch == 0 && EnemyList.Count >= 5 && !AttackingUnit.RegularActionsAvailable[3].actionOneTimeWasUsed && EnemyList.Count > 2 && !AttackingUnit.isAnimal)
+            if (SelectedAction == null && randomStaunch == 0 && EnemyList.Count >= 5 && !AttackingUnit.RegularActionsAvailable[4].actionOneTimeWasUsed && EnemyList.Count > 2 && !AttackingUnit.isAnimal)
             {
                 SelectedAction = AttackingUnit.RegularActionsAvailable[4]; //Strenght in Numbers
             }
@@ -1315,7 +1315,7 @@ public static class Combat
         if (HumanShieldList.Count <= 0 && Random.Range(0, 7) == 0 && AttackingUnit.PerksActionsAvailable.Count != 0) //Final check for Regular and prep for Specials
         {
             int actionChoice = Random.Range(0, AttackingUnit.PerksActionsAvailable.Count);
-            if (AttackingUnit.PerksActionsAvailable[actionChoice].actionCooldown <= 0 && !AttackingUnit.RegularActionsAvailable[0].actionOneTimeWasUsed)
+            if (AttackingUnit.PerksActionsAvailable[actionChoice].actionCooldown <= 0 && !AttackingUnit.PerksActionsAvailable[actionChoice].actionOneTimeWasUsed)
             {
                 SelectedAction = AttackingUnit.PerksActionsAvailable[actionChoice];
             }
@@ -1394,7 +1394,7 @@ public static class Combat
 
         if (AttackingUnit.classNumber == 2)
         {
-            if (AttackingUnit.isPlayerOwned || !AttackingUnit.isPlayerOwned && Random.Range(0, 4) == 4)
+            if (AttackingUnit.isPlayerOwned || !AttackingUnit.isPlayerOwned && Random.Range(0, 4) == 0)
             {
                 List<Unit> _oppositeList = PlayerList;
                 if (!AttackingUnit.isPlayerOwned)
@@ -1950,7 +1950,7 @@ public static class Combat
                 break;
 
             case 243://bugle
-                if (bugleUsedEnemy)
+                if (AttackingUnit.isPlayerOwned && bugleUsedPlayer || !AttackingUnit.isPlayerOwned && bugleUsedEnemy)
                 {
                     validTarget = false;
                 }
@@ -2677,7 +2677,7 @@ public static class Combat
             if (UnityEngine.Random.Range(0, 100) >= 50)
             {
                 _missed = true;
-                if (DefendingUnit.classNumber == 2)
+                if (DefendingUnit.noGumptionPerkTaken)
                 {
                     NoGumption();
                 }
@@ -2689,7 +2689,7 @@ public static class Combat
             else
             {
                 _grazed = true;
-                if (DefendingUnit.classNumber == 2) //Empress No Gupmtion RIP
+                if (DefendingUnit.noGumptionPerkTaken) //Empress No Gupmtion RIP
                 {
                     NoGumption();
                 }
@@ -2876,14 +2876,14 @@ public static class Combat
         _attacker.matchDefeats++;
 
         int ChanceToKill = UnityEngine.Random.Range(0, 2);
-        if (combatType == 20 || combatType == 21) //infantry training and spec ops training.  No Kill.
+        if (combatType == 20 || combatType == 21) //duels always kill
         {
-            // In training types 20 and 21 the defender is flipped to player-owned and never
+            // In duels (types 20 and 21) the defender is flipped to player-owned and always
             // killed. This also keeps FinalizeDefeatedFate from treating it as an enemy defector.
             _defender.isPlayerOwned = true;
             ChanceToKill = 0;
         }
-        if (combatType == 22) //duels always kill
+        if (combatType == 22) //fight pit, no kill
         {
             ChanceToKill = 5000;
         }
@@ -3114,8 +3114,7 @@ public static class Combat
     {
         CombatUI.instance.ShowActionMessage(GameText.action2, AttackingUnit);
         AttackingUnit.storedStamina = AttackingUnit.GetStamina();
-        // Compares the class number with a GameData bonus value as written.
-        if (AttackingUnit.classNumber == GameData.inspirationBonus)
+        if (AttackingUnit.doctorDeathPerkTaken)
         {
             AttackingUnit.doctorDeathBonus += GameData.doctorDeathBonus;
         }
@@ -3128,7 +3127,7 @@ public static class Combat
         int _healing = GameData.bloodPlumberBonus;
         HealingReportAmount(AttackingUnit, _healing);
         HealHitPoints(AttackingUnit, _healing);
-        if (AttackingUnit.classNumber == 2)
+        if (AttackingUnit.doctorDeathPerkTaken)
         {
             AttackingUnit.doctorDeathBonus += GameData.doctorDeathBonus;
         }
@@ -3388,9 +3387,7 @@ public static class Combat
     /// </summary>
     private static void Reload(Unit _unit)
     {
-        // The message is shown for AttackingUnit even when called at battle start for each player
-        // unit.
-        CombatUI.instance.ShowActionMessage(2, CombatUI.instance.CombatUnitList, AttackingUnit);
+        CombatUI.instance.ShowActionMessage(2, CombatUI.instance.CombatUnitList, _unit);
         if (_unit.isPlayerOwned)
         {
             if(_unit.WeaponEquipped.Count == 0)
@@ -3479,8 +3476,7 @@ public static class Combat
     private static void StrengthInNumbers()
     {
         CombatUI.instance.ShowActionMessage(GameText.action5, AttackingUnit);
-        // The bonus is the number of active player units, whichever side uses it.
-        AttackingUnit.strenghtInNumbersBonus = PlayerList.Count;
+        AttackingUnit.strenghtInNumbersBonus = AttackingUnit.isPlayerOwned ? PlayerList.Count : EnemyList.Count;
         AttackingUnit.isHitBonused = true;
         CombatUI.instance.ShowPerkMessage(105, AttackingUnit.strenghtInNumbersBonus, 0, AttackingUnit);
         CombatUI.instance.CombatLogEntry(33, AttackingUnit, AttackingUnit.strenghtInNumbersBonus);
@@ -3634,10 +3630,14 @@ public static class Combat
         AttackingUnit.isBleeding = false;
         AttackingUnit.isBleedingMore = false;
         AttackingUnit.wasKneeCapped = false;
+        AttackingUnit.kneeCapPenalty = 0;
         AttackingUnit.wasBangCocked = false;
+        AttackingUnit.bangCockPenalty = 0;
         AttackingUnit.wasHarshLanguaged = false;
+        AttackingUnit.harshLanguagedPenalty = 0;
         AttackingUnit.wasSuppressed = false;
         AttackingUnit.suppressionPenalty = 0;
+        AttackingUnit.wasArmorWrecked = false;
         AttackingUnit.wreckArmorPenalty = 0;
         AttackingUnit.storedStamina = AttackingUnit.GetStamina();
         CombatUI.instance.ShowPerkMessage(2, 0, 0, AttackingUnit);
@@ -3683,7 +3683,7 @@ public static class Combat
                 j.storedHitPoints = j.storedHitPoints + j.oppositesAttractMasochistBonus;
                 if (j.oppositesAttractMasochistBonus != 0)
                 {
-                    CombatUI.instance.ShowPerkMessage(31, j.oppositesAttractMasochistBonus, 0, AttackingUnit);
+                    CombatUI.instance.ShowPerkMessage(31, j.oppositesAttractMasochistBonus, 0, j);
                     CombatUI.instance.CombatLogEntry(201, j, j.oppositesAttractMasochistBonus);
                 }
             }
@@ -3710,7 +3710,7 @@ public static class Combat
             if (_randomRoll <= GameData.stubbornBastardTrigger)
             {
                 HealHitPoints(u, GameData.stubbornBastardBonus);
-                CombatUI.instance.ShowPerkMessage(30, GameData.stubbornBastardBonus, 0, AttackingUnit);
+                CombatUI.instance.ShowPerkMessage(30, GameData.stubbornBastardBonus, 0, u);
                 CombatUI.instance.CombatLogEntry(206, u, 0);
             }
         }
@@ -3768,7 +3768,7 @@ public static class Combat
                 j.oppositesAttractHellionBonus = _enemyTotal * GameData.oppositesAttractHellionBonus;
                 if (j.oppositesAttractHellionBonus != 0)
                 {
-                    CombatUI.instance.ShowPerkMessage(32, j.oppositesAttractHellionBonus, 0, AttackingUnit);
+                    CombatUI.instance.ShowPerkMessage(32, j.oppositesAttractHellionBonus, 0, j);
                     CombatUI.instance.CombatLogEntry(228, j, j.oppositesAttractHellionBonus);
                 }
             }
@@ -3905,9 +3905,12 @@ public static class Combat
         CombatUI.instance.ShowPerkMessage(8, 0, 0, AttackingUnit);
         AttackingUnit.howsTheBreathBonus = GameData.howsTheBreathBonus;
         AttackingUnit.storedStamina = AttackingUnit.GetStamina();
-        AttackingUnit.doctorDeathBonus += GameData.doctorDeathBonus;
         CombatUI.instance.CombatLogEntry(26, AttackingUnit, AttackingUnit.howsTheBreathBonus);
-        CombatUI.instance.CombatLogEntry(245, AttackingUnit, AttackingUnit.doctorDeathBonus);
+        if (AttackingUnit.doctorDeathPerkTaken)
+        {
+            AttackingUnit.doctorDeathBonus += GameData.doctorDeathBonus;
+            CombatUI.instance.CombatLogEntry(245, AttackingUnit, AttackingUnit.doctorDeathBonus);
+        }
     }
     private static void RollTheDice()
     {
@@ -3932,8 +3935,11 @@ public static class Combat
         HealingReportAmount(DefendingUnit, _healing);
 
         HealHitPoints(DefendingUnit, _healing);
-        AttackingUnit.doctorDeathBonus += GameData.doctorDeathBonus;
-        CombatUI.instance.CombatLogEntry(245, AttackingUnit, AttackingUnit.doctorDeathBonus);
+        if (AttackingUnit.doctorDeathPerkTaken)
+        {
+            AttackingUnit.doctorDeathBonus += GameData.doctorDeathBonus;
+            CombatUI.instance.CombatLogEntry(245, AttackingUnit, AttackingUnit.doctorDeathBonus);
+        }
     }
     private static void PassTheMop()
     {
@@ -3941,8 +3947,11 @@ public static class Combat
         CombatUI.instance.ShowActionMessage(GameText.action323, DefendingUnit);
         HealingReportAmount(DefendingUnit, _healing);
         HealHitPoints(DefendingUnit, _healing);
-        AttackingUnit.doctorDeathBonus += GameData.doctorDeathBonus;
-        CombatUI.instance.CombatLogEntry(245, AttackingUnit, AttackingUnit.doctorDeathBonus);
+        if (AttackingUnit.doctorDeathPerkTaken)
+        {
+            AttackingUnit.doctorDeathBonus += GameData.doctorDeathBonus;
+            CombatUI.instance.CombatLogEntry(245, AttackingUnit, AttackingUnit.doctorDeathBonus);
+        }
         SteamAchievements.instance.ActivateAchievement("NEW_ACHIEVEMENT_2_16");
     }
     private static void TheDeparted(Unit _unit, bool _report)
@@ -4231,7 +4240,7 @@ public static class Combat
         {
             u.wasDefeated = true;
         }
-        foreach (Unit u in PlayerList)
+        foreach (Unit u in PlayerReserveList)
         {
             u.wasDefeated = true;
         }

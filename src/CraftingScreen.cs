@@ -1285,9 +1285,7 @@ public class CraftingScreen : MonoBehaviour
             _itemInfo.ItemLabel.text = _helmet.GetName();
             _itemInfo.RecipeKnownImage.gameObject.SetActive(false);
 
-            // The breakdown grid calls GetHelmetIcon with the helmet first and the image second.
-            // The modification grid uses the opposite argument order.
-            GameSprites.instance.GetHelmetIcon(_helmet, _itemInfo.ItemImage);
+            GameSprites.instance.GetHelmetIcon(_itemInfo.ItemImage, _helmet);
 
             _itemInfo.RecipeKnownImage.gameObject.SetActive(false);
             if (CheckIfRecipeKnown(_helmet))

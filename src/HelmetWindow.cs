@@ -119,7 +119,7 @@ public class HelmetWindow : MonoBehaviour
             uiPanel.Label.text = _helmet.GetName();
 
             //Portrait
-            GameSprites.instance.GetHelmetIcon(_helmet, uiPanel.Portrait);
+            GameSprites.instance.GetHelmetIcon(uiPanel.Portrait, _helmet);
             uiPanel.Label.GetComponent<TooltipTrigger>().CustomTooltipMessage(_helmet.GetName() + " (" + _helmet.GetHelmetType() + ")");
 
             //Armor

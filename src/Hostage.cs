@@ -17,9 +17,7 @@ public class Hostage
     /// </summary>
     public Hostage()
     {
-        // Unity's int Random.Range excludes the upper bound, so this yields 1..20 and cases 21 in
-        // the switches below are never reached by a new hostage.
-        hostageType = UnityEngine.Random.Range(1, 21);
+        hostageType = UnityEngine.Random.Range(1, 22);
         // Defaults to male; SetHostageStats clears this only for the types it lists, so the flag
         // must be set before that call.
         isMale = true;

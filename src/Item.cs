@@ -1046,16 +1046,16 @@ public class Item
 
             //shield
             case 800:
-                itemDescription = GameText.shield0Desc;
-                break;
-            case 801:
                 itemDescription = GameText.shield1Desc;
                 break;
+            case 801:
+                itemDescription = GameText.shield0Desc;
+                break;
             case 900:
-                itemDescription = GameText.shield10Desc;
+                itemDescription = GameText.shield11Desc;
                 break;
             case 901:
-                itemDescription = GameText.shield11Desc;
+                itemDescription = GameText.shield10Desc;
                 break;
 
             //edged one handed
@@ -1141,9 +1141,9 @@ public class Item
     public string GetPenalty()
     {
         string itemPenalty = "";
-        // Categories 0 and 1 show only the hit/crit penalty. Categories 2, 3 and 5 to 8 add the
+        // Categories 0 and 1 show only the hit/crit penalty. Categories 2, 3 and 5 to 9 add the
         // stamina penalty. Category 4 shows the "none" text, and 10 to 15 show the stamina cost.
-        // Category 9 and any other category return an empty string.
+        // Any other category returns an empty string.
         switch(itemCategory)
         {
             //helmet (item category number)
@@ -1178,6 +1178,7 @@ public class Item
 
             //shield
             case 8:
+            case 9:
                 itemPenalty = "(-" + GetHitCritPenalty() + ") " + GameText.itemPenalty + ", (-" + staminaPenalty + ") " + GameText.stamina;
                 break;
 
@@ -1460,7 +1461,7 @@ public class Item
                 break;
             case 3:
                 Lists.PlayerBaseList[0].inventoryPlastic -= GameData.weaponUpgradePlastic;
-                Lists.PlayerBaseList[0].inventoryLeather -= GameData.helmetUpgradeLeather;
+                Lists.PlayerBaseList[0].inventoryLeather -= GameData.weaponUpgradeLeather;
                 Lists.PlayerBaseList[0].inventorySteel -= GameData.weaponUpgradeSteel;
                 break;
         }

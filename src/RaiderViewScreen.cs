@@ -360,7 +360,7 @@ public class RaiderViewScreen : MonoBehaviour
     /// </summary>
     public void PopulateInfoSection() //populate basic unit info
         {
-        IconTextLines[0].Portrait.sprite = GameSprites.instance.Class[ManagedRaider.classNumber];
+        IconTextLines[0].Portrait.sprite = GameSprites.instance.Classes[ManagedRaider.classNumber];
         IconTextLines[0].Label.text = GameText.unitClass + ": ";
         if (ManagedRaider.classSelected == true)
             {
@@ -1283,7 +1283,7 @@ public class RaiderViewScreen : MonoBehaviour
                 Box.ItemLabel.text = _armor.GetName();
                 Box.RarityLabel.gameObject.SetActive(false);
                 Box.ItemLabel.GetComponent<TooltipTrigger>().CustomTooltipMessage(_armor.GetName() + " (" +_armor.GetArmorType() + ")");
-                GameSprites.instance.GetArmorIcon(_armor, Box.ItemImage);
+                GameSprites.instance.GetArmorIcon(Box.ItemImage, _armor);
                 Box.SpecialDescription.gameObject.SetActive(false);
 
                 Box.IconTextArray[0].Portrait.sprite = GameSprites.instance.Icons[5];
@@ -1339,7 +1339,7 @@ public class RaiderViewScreen : MonoBehaviour
                 Box.ItemAssigned = _helmet;
                 Box.ItemLabel.text = _helmet.GetName();
                 Box.RarityLabel.gameObject.SetActive(false);
-                GameSprites.instance.GetHelmetIcon(_helmet, Box.ItemImage);
+                GameSprites.instance.GetHelmetIcon(Box.ItemImage, _helmet);
                 Box.SpecialDescription.gameObject.SetActive(false);
                 Box.ItemLabel.GetComponent<TooltipTrigger>().CustomTooltipMessage(_helmet.GetName() + " (" + _helmet.GetHelmetType() + ")");
 

@@ -21,7 +21,7 @@ public class ResourcesScreen : MonoBehaviour
     public Button AddButton, SubtractButton, SellButton, SellAllButton;
 
     [Header("Misc")]
-    public ResourceLedgerScreen LedgerScreen;
+    public LedgerScreen LedgerScreen;
 
     /// <summary>
     /// This is the index of the box being sold, from 0 to 17. It drives every switch in the class.

@@ -94,6 +94,9 @@ public class SaveBox : MonoBehaviour
 
     public void ProceedOverwriteSave()
     {
+        UIStatus.proceedBoxOpen = false;
+        ProceedBoxUtility.instance.gameObject.SetActive(false);
+
         // Saving reuses QuickSave with this slot's name instead of the quick slot.
         StartScreen.instance.saveLoad.QuickSave(saveSlot);
         menu.Close();

@@ -1003,7 +1003,7 @@ public class Unit {
         _input12 = heavyAttackPenalty + armorPiercingPenalty + headShotPenalty + cleavelandPenalty + throughTheSeamsPenalty + grandSlamPenalty;
 
         int _input14 = 0;
-        _input14 = iSpitAtTheeBonus + doUntoOthersBonus + grandpaSnuffBonus + heWasAnAssholeBonus + oppositesAttractHellionBonus + oppositesAttractHellionBonus;
+        _input14 = iSpitAtTheeBonus + doUntoOthersBonus + grandpaSnuffBonus + heWasAnAssholeBonus + oppositesAttractHellionBonus;
 
         int _input16 = 0;
         _input16 = idiotsBellowPenalty;
@@ -1108,9 +1108,7 @@ public class Unit {
         int _input23 = 0;
         _input23 = DeductSickPenalty(10) + DeductInjuryPenalty(10) + DeductDiseasePenalty(10) + DeductPermanentInjuryPenalty(10);
 
-        // The perk term _input9 is subtracted here, even though its fields are named as bonuses.
-        // They reduce this unit's damage as the code stands.
-        int _output = Mathf.Clamp(hitDamage + _input + _input3 + _input5 + _input13 + _input15 + _input17 + _input21 - _input23 - _input7 - _input9 - _input11 - _input19, 0, 10000);
+        int _output = Mathf.Clamp(hitDamage + _input + _input3 + _input5 + _input9 + _input13 + _input15 + _input17 + _input21 - _input23 - _input7 - _input11 - _input19, 0, 10000);
 
         return _output;
     }
@@ -2616,8 +2614,7 @@ public class Unit {
 
     /// <summary>
     /// Kills the unit for meat. The meat goes into party stores if the unit is in the party,
-    /// otherwise into the base. The capacity check adds the meat amount again on top of the updated
-    /// total, so the cap takes effect one portion early.
+    /// otherwise into the base.
     /// </summary>
     public void UnitButcher() {
         Lists.PlayerRaiderMorgue.Add(this);
@@ -2631,14 +2628,14 @@ public class Unit {
         if (isInParty) {
             Lists.PlayerPartyList[0].inventoryMeat += GameData.butcherPersonMeatAmount + PlayerOperation.law0Bonus;
 
-            if (Lists.PlayerPartyList[0].inventoryMeat + GameData.butcherPersonMeatAmount + PlayerOperation.law0Bonus >= Lists.PlayerPartyList[0].GetConsumableCapacity()) {
+            if (Lists.PlayerPartyList[0].inventoryMeat >= Lists.PlayerPartyList[0].GetConsumableCapacity()) {
                 Lists.PlayerPartyList[0].inventoryMeat = Lists.PlayerPartyList[0].GetConsumableCapacity();
             }
         }
         else {
             Lists.PlayerBaseList[0].inventoryMeat += GameData.butcherPersonMeatAmount + PlayerOperation.law0Bonus;
 
-            if (GameData.butcherPersonMeatAmount + Lists.PlayerBaseList[0].inventoryMeat + PlayerOperation.law0Bonus > PlayerOperation.CalculateResourceCapacity()) {
+            if (Lists.PlayerBaseList[0].inventoryMeat > PlayerOperation.CalculateResourceCapacity()) {
                 Lists.PlayerBaseList[0].inventoryMeat = PlayerOperation.CalculateResourceCapacity();
             }
         }
@@ -2653,8 +2650,8 @@ public class Unit {
     public void UnitAlreadyDeadButcher() {
         Lists.PlayerBaseList[0].inventoryMeat += GameData.butcherPersonMeatAmount + PlayerOperation.law0Bonus;
 
-        if (GameData.butcherPersonMeatAmount + Lists.PlayerBaseList[0].inventoryMeat + PlayerOperation.law0Bonus > PlayerOperation.CalculateResourceCapacity()) {
-            Lists.PlayerBaseList[0].inventoryMeat = 300;
+        if (Lists.PlayerBaseList[0].inventoryMeat > PlayerOperation.CalculateResourceCapacity()) {
+            Lists.PlayerBaseList[0].inventoryMeat = PlayerOperation.CalculateResourceCapacity();
         }
 
         wasEaten = true;

@@ -624,7 +624,7 @@ public class UnitTracker : MonoBehaviour
 
             //Unit Status
             script.UpdateStatus();
-            script.Status[0].GetComponent<TooltipTrigger>().CustomTooltipMessage(_unit.moraleType + " (" + _unit.morale + ")");
+            script.Status[0].GetComponent<TooltipTrigger>().CustomTooltipMessage(_unit.GetMoraleLabel() + " (" + _unit.morale + ")");
 
             //Rank
             script.RankIcon.gameObject.SetActive(false);

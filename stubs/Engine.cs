@@ -342,7 +342,6 @@ namespace UnityEngine
         {
             Component c = (Component)Activator.CreateInstance(type, true);
             c.gameObject = go;
-            c.name = go.name;
             go.components.Add(c);
             Fill(c);
             foreach (KeyValuePair<Type, List<Type>> pair in companions)
@@ -552,7 +551,6 @@ namespace UnityEngine
                     continue;
                 Component copy = (Component)Activator.CreateInstance(c.GetType(), true);
                 copy.gameObject = clone;
-                copy.name = clone.name;
                 clone.components.Add(copy);
                 map[c] = copy;
                 created.Add(copy);

@@ -1,8 +1,7 @@
 // Stand-in for the namespaces of third-party packages that the game imports and never calls
-// (TextMesh Pro, Unity's event system, rendering and scene management, and the save-game asset).
+// (TextMesh Pro, rendering and scene management, and the save-game asset).
 // Each holds one internal placeholder so that its `using` directive compiles.
 namespace TMPro { internal static class Placeholder { } }
-namespace UnityEngine.EventSystems { internal static class Placeholder { } }
 namespace UnityEngine.Rendering { internal static class Placeholder { } }
 namespace UnityEngine.SceneManagement { internal static class Placeholder { } }
 namespace SavegameProCore { internal static class Placeholder { } }

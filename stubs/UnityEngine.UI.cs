@@ -117,3 +117,22 @@ namespace UnityEngine.UI
 
     public class Outline : Behaviour { }
 }
+
+// Unity's event system (UnityEngine.EventSystems, in the same UI package): the pointer callbacks a
+// widget's component receives. The stand-in has no pointer: a test calls them as a pointer would.
+namespace UnityEngine.EventSystems
+{
+    public class PointerEventData { }
+
+    public interface IEventSystemHandler { }
+
+    public interface IPointerEnterHandler : IEventSystemHandler
+    {
+        void OnPointerEnter(PointerEventData eventData);
+    }
+
+    public interface IPointerExitHandler : IEventSystemHandler
+    {
+        void OnPointerExit(PointerEventData eventData);
+    }
+}

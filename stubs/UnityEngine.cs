@@ -13,7 +13,7 @@ namespace UnityEngine
         internal bool destroyed;
         internal bool destroyPending;
 
-        public string name { get; set; }
+        public virtual string name { get; set; }
 
         public static bool operator ==(Object a, Object b)
         {
@@ -129,6 +129,13 @@ namespace UnityEngine
     public class Component : Object
     {
         public GameObject gameObject { get; internal set; }
+
+        /// <summary>A component bears its GameObject's name.</summary>
+        public override string name
+        {
+            get { return gameObject == null ? null : gameObject.name; }
+            set { if (gameObject != null) gameObject.name = value; }
+        }
 
         public Transform transform { get { return gameObject.transform; } }
 

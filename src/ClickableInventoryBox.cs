@@ -1,0 +1,61 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+
+/// <summary>
+/// Box for one item of the organization's stockpile on the raider screen (prefab
+/// UI-InventoryPanel). ItemAssigned is the item it shows; EquipButton equips it on the raider.
+/// While the pointer is over the box, the raider screen shows what equipping the item would change.
+/// </summary>
+public class ClickableInventoryBox : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
+{
+    [Header("Item")]
+    public Item ItemAssigned;
+
+    [Header("Labels")]
+    public Text ItemLabel;
+    public Text RarityLabel;
+    public Text SpecialDescription;
+
+    [Header("Image")]
+    public Image ItemImage;
+
+    [Header("Stats")]
+    public IconText[] IconTextArray;
+    public IconText[] BonusTextArray;
+
+    [Header("Button")]
+    public Button EquipButton;
+
+    [Header("Modifications")]
+    public GridLayoutGroup ModsGrid;
+
+    /// <summary>
+    /// Shows a small box for each modification attached to the item, with its name and effect as
+    /// the tooltip. The boxes are for display only.
+    /// </summary>
+    public void PopulateMods(Item _item)
+    {
+        foreach (Modification _modification in _item.ModificationsAttached)
+        {
+            GameObject box = (GameObject)Instantiate(Resources.Load("UI-ModificationBoxSmall"));
+            box.transform.SetParent(ModsGrid.transform, false);
+            box.transform.localPosition = Vector3.zero;
+            ModificationBox _element = box.GetComponent<ModificationBox>();
+
+            _modification.GetModificationPortrait(_element.ItemImage);
+            box.GetComponent<TooltipTrigger>().CustomTooltipMessage(_modification.GetModificationName() + " ■ " + _modification.GetModificationDescription());
+            _element.PanelButton.interactable = false;
+        }
+    }
+
+    public void OnPointerEnter(PointerEventData eventData)
+    {
+        OperationWindow.instance.RaidersSubScreen.RaiderViewScreen.StatComparison(ItemAssigned);
+    }
+
+    public void OnPointerExit(PointerEventData eventData)
+    {
+        OperationWindow.instance.RaidersSubScreen.RaiderViewScreen.StatComparisonExit();
+    }
+}

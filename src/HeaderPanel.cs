@@ -1,0 +1,53 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Scene singleton for the bar across the top of the map: the organization's chips, the wasteland's
+/// vigilance and the organization's fear. UpdateStats redraws it after any of them changes.
+/// </summary>
+public class HeaderPanel : MonoBehaviour
+{
+    public static HeaderPanel instance;
+
+    [Header("Labels")]
+    public Text ChipsLabel;
+    public Text VigilanceLabel;
+    public Text FearLabel;
+
+    void Awake()
+    {
+        if (instance == null)
+            instance = this;
+        else if (instance != this)
+            Destroy(gameObject);
+    }
+
+    public void UpdateStats()
+    {
+        ChipsLabel.text = GameText.chips + ": " + Raiders.PlayerOperation.chips.ToString("n0");
+        VigilanceLabel.text = GameText.vigilance + ": " + GetVigilanceLabel() + " (" + Raiders.WastelandVigilance.vigilance + ")";
+        FearLabel.text = GameText.fear + ": " + Raiders.PlayerOperation.fear;
+    }
+
+    /// <summary>
+    /// The name of the vigilance level, from Relaxed (0) to Militant (5).
+    /// </summary>
+    string GetVigilanceLabel()
+    {
+        switch (Raiders.WastelandVigilance.infamyLevel)
+        {
+            case 0:
+                return GameText.vigilanceOne;
+            case 1:
+                return GameText.vigilanceTwo;
+            case 2:
+                return GameText.vigilanceThree;
+            case 3:
+                return GameText.vigilanceFour;
+            case 4:
+                return GameText.vigilanceFive;
+            default:
+                return GameText.vigilanceSix;
+        }
+    }
+}
