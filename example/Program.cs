@@ -13,7 +13,7 @@ using UnityEngine.UI;
 public static class Program
 {
     private const string Usage =
-        "usage: call Type.Method [args] | click Type.Field | rightclick X Y | map | tick [N] | show Type";
+        "usage: call Type.Method [args] | click Type.Field | type Type.Field text | rightclick X Y | map | tick [N] | show Type";
 
     public static void Main()
     {
@@ -42,6 +42,9 @@ public static class Program
                     break;
                 case "click" when words.Length == 2:
                     Click(words[1], output);
+                    break;
+                case "type" when words.Length == 3:
+                    TypeText(words[1], words[2], output);
                     break;
                 case "rightclick" when words.Length == 3:
                     RightClick(int.Parse(words[1]), int.Parse(words[2]), output);
@@ -114,7 +117,7 @@ public static class Program
                 output.AppendLine("=> " + result);
             return;
         }
-        output.AppendLine("no public " + target[1] + " of " + target[0] + " takes " + count + " int, bool or string arguments like these");
+        output.AppendLine("no public " + target[1] + " of " + target[0] + " takes " + count + " int, bool, string or object arguments like these");
     }
 
     private static bool TryConvert(string word, Type type, out object value)
@@ -126,7 +129,26 @@ public static class Program
             value = i;
         else if (type == typeof(bool) && bool.TryParse(word, out bool b))
             value = b;
+        else if (!type.IsValueType && word == "null")
+            return true;
+        else if (!type.IsValueType && word.Contains("."))
+            value = ObjectAt(word, type);
         return value != null;
+    }
+
+    /// <summary>The object at that path (as click's, or from a static field of a game class, e.g.
+    /// Lists.PlayerPartyList[0]) when it is of that type, for a call's argument.</summary>
+    private static object ObjectAt(string path, Type type)
+    {
+        try
+        {
+            object found = Resolve(path);
+            return type.IsInstanceOfType(found) ? found : null;
+        }
+        catch (ArgumentException)
+        {
+            return null;
+        }
     }
 
     /// <summary>The listeners of a Button (or Toggle) field. The path is Type.Field, where a field may be
@@ -151,12 +173,30 @@ public static class Program
             toggle.isOn = !toggle.isOn;
     }
 
+    /// <summary>Types the text into that InputField field, as the player would; the end-edit event
+    /// that the scene wires to a method is then a call.</summary>
+    private static void TypeText(string path, string text, StringBuilder output)
+    {
+        InputField field = Resolve(path) as InputField;
+        if (field == null)
+        {
+            output.AppendLine(path + " is not an input field");
+            return;
+        }
+        if (!field.gameObject.activeInHierarchy || !field.interactable)
+        {
+            output.AppendLine(path + " cannot be typed in now");
+            return;
+        }
+        field.text = text;
+    }
+
     private static object Resolve(string path)
     {
         int dot = path.IndexOf('.');
         if (dot < 0)
             throw new FormatException();
-        object current = Scene.Find(path.Substring(0, dot));
+        object current = (object)Scene.Find(path.Substring(0, dot)) ?? Scene.GameType(path.Substring(0, dot));
         if (current == null)
             throw new ArgumentException("no " + path.Substring(0, dot) + " in the scene");
         foreach (string part in path.Substring(dot + 1).Split('.'))
@@ -182,6 +222,13 @@ public static class Program
 
     private static object FieldOf(object owner, string name)
     {
+        if (owner is Type staticOwner)
+        {
+            FieldInfo staticField = staticOwner.GetField(name, BindingFlags.Static | BindingFlags.Public);
+            if (staticField == null)
+                throw new ArgumentException("no field " + name);
+            return staticField.GetValue(null);
+        }
         IEnumerable<object> candidates = owner is GameObject go ? go.GetComponents<Component>() : new[] { owner };
         foreach (object candidate in candidates)
         {
@@ -259,6 +306,11 @@ public static class Program
         {
             if (text.enabled && !string.IsNullOrEmpty(text.text))
                 output.AppendLine((path.Length > 0 ? path : node.name) + ": " + text.text.Replace("\n", " / "));
+        }
+        foreach (InputField field in node.gameObject.GetComponents<InputField>())
+        {
+            if (field.enabled && !string.IsNullOrEmpty(field.text))
+                output.AppendLine((path.Length > 0 ? path : node.name) + ": " + field.text);
         }
         for (int i = 0; i < node.childCount; i++)
         {

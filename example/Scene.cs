@@ -37,6 +37,13 @@ public static class Scene
         new[] { "Party", "FoW.FogOfWarUnit" },
     };
 
+    /// <summary>The serialized arrays whose size the scene sets, as owner, field, size (the others
+    /// get the stand-in's default).</summary>
+    private static readonly string[][] ArraySizes =
+    {
+        new[] { "RaiderViewScreen", "EquipmentSlots", "5" },
+    };
+
     private static readonly Assembly Game = Assembly.Load("Game");
 
     /// <summary>The game's class of that name, or null when it is not in the build.</summary>
@@ -55,6 +62,12 @@ public static class Scene
             Type decoration = GameType(pair[1]);
             if (widget != null && decoration != null)
                 Engine.AddCompanion(widget, decoration);
+        }
+        foreach (string[] entry in ArraySizes)
+        {
+            Type owner = GameType(entry[0]);
+            if (owner != null)
+                Engine.SetArraySize(owner, entry[1], int.Parse(entry[2]));
         }
 
         // The start code fills the texts before any screen reads one.

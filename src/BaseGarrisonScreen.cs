@@ -243,24 +243,24 @@ public class BaseGarrisonScreen : MonoBehaviour {
             _tooltipPA.tooltipNumber = 0;
         }
         else {
-            _tooltipPA.tooltipNumber = 561;
+            _tooltipPA.tooltipNumber = 554;
         }
 
         TooltipTrigger _tooltipPArena = ArenaButton.GetComponent<TooltipTrigger>();
-        // Later assignments override earlier ones. A missing fight pit (575) wins over arena not
-        // yet available (565), which wins over too few units (563). A value of 0 leaves the
+        // Later assignments override earlier ones. A missing fight pit (566) wins over arena not
+        // yet available (565), which wins over too few units (556). A value of 0 leaves the
         // tooltip blank.
         if (Lists.PlayerUnits.Count > 1) {
             _tooltipPArena.tooltipNumber = 0;
         }
         else {
-            _tooltipPArena.tooltipNumber = 563;
+            _tooltipPArena.tooltipNumber = 556;
         }
         if (Lists.PlayerBaseList[0].hasFightPitBuilding && Raiders.PlayerOperation.arenaFightAvailable == false) {
             _tooltipPArena.tooltipNumber = 565; // raiders must win other battles first
         }
         if (Lists.PlayerBaseList[0].hasFightPitBuilding == false) {
-            _tooltipPArena.tooltipNumber = 575;
+            _tooltipPArena.tooltipNumber = 566;
         }
 
         TooltipTrigger _tooltipRecruit = RecruitButton.GetComponent<TooltipTrigger>();
@@ -268,7 +268,7 @@ public class BaseGarrisonScreen : MonoBehaviour {
             _tooltipRecruit.tooltipNumber = 0;
         }
         else {
-            _tooltipRecruit.tooltipNumber = 562;
+            _tooltipRecruit.tooltipNumber = 555;
         }
 
         ToggleButtons.ShowButton(CloseButton);

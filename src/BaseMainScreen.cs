@@ -111,11 +111,11 @@ public class BaseMainScreen : MonoBehaviour {
         }
 
         // Only some tradesmen add a line here. Each matching number adds its own text after the
-        // name, for example 24 adds sd26. The branch for 15 can never run, because 15 is not in
-        // the filter above.
+        // name, for example 24 adds sd26.
         foreach (Tradesman t in Raiders.PlayerOperation.TradesmenCollected)
         {
           if (t.tradesmanNumber == 14 || 
+                t.tradesmanNumber == 15 || 
                 t.tradesmanNumber == 16 || 
                   t.tradesmanNumber == 17 || 
                     t.tradesmanNumber == 24 || 
@@ -348,7 +348,12 @@ public class BaseMainScreen : MonoBehaviour {
         UIStatus.proceedBoxOpen = true;
         ProceedBox.instance.gameObject.SetActive(true);
         ProceedBox.instance.PopulateRevealBaseBox();
-        ProceedBox.instance.YesButton.onClick.AddListener(() => { Lists.PlayerBaseList[0].RevealBaseLocation(); });
+        ProceedBox.instance.YesButton.onClick.AddListener(() => {
+            UIStatus.proceedBoxOpen = false;
+            ProceedBox.instance.gameObject.SetActive(false);
+            Lists.PlayerBaseList[0].RevealBaseLocation();
+            PopulateBaseDiscovery();
+        });
         Tooltip.instance.HideToolTip();
     }
 

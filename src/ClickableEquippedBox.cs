@@ -4,7 +4,8 @@ using UnityEngine.UI;
 /// <summary>
 /// One equipped slot on the raider screen. boxIndex is the slot, in the order of the inventory
 /// toggles: 0 weapon, 1 armor, 2 helmet, 3 shield, 4 accessory. Clicking the slot lists the
-/// stockpile of that kind, from which the raider is equipped.
+/// stockpile of that kind, from which the raider is equipped; UnequipButton puts the worn item back
+/// in the stockpile.
 /// </summary>
 public class ClickableEquippedBox : MonoBehaviour
 {
@@ -16,6 +17,7 @@ public class ClickableEquippedBox : MonoBehaviour
     public Text ItemLabel;
     public Image ItemImage;
     public Button PanelButton;
+    public Button UnequipButton;
 
     /// <summary>
     /// Shows the item RaiderToEquip wears in this slot, or "None" with no picture.
@@ -85,5 +87,41 @@ public class ClickableEquippedBox : MonoBehaviour
 
         PanelButton.onClick.RemoveAllListeners();
         PanelButton.onClick.AddListener(() => _owner.SelectToggle(boxIndex));
+
+        UnequipButton.gameObject.SetActive(_item != null);
+        UnequipButton.onClick.RemoveAllListeners();
+        UnequipButton.onClick.AddListener(() => Unequip(_owner));
+    }
+
+    /// <summary>
+    /// The roster's portraits show the helmet and the wearable accessory, so those rows are
+    /// rebuilt when one of them comes off.
+    /// </summary>
+    void Unequip(RaiderViewScreen _owner)
+    {
+        switch (boxIndex)
+        {
+            case 0:
+                RaiderToEquip.RemoveWeapon(false);
+                break;
+            case 1:
+                RaiderToEquip.RemoveArmor(false);
+                break;
+            case 2:
+                RaiderToEquip.RemoveHelmet(false);
+                OperationWindow.instance.RaidersSubScreen.UpdateHelmets();
+                break;
+            case 3:
+                RaiderToEquip.RemoveShield(false);
+                break;
+            case 4:
+                RaiderToEquip.RemoveAccessory(false);
+                OperationWindow.instance.RaidersSubScreen.UpdateAccessories();
+                break;
+        }
+
+        Tooltip.instance.HideToolTip();
+        GameSounds.instance.PlayOther(2);
+        _owner.Open(RaiderToEquip);
     }
 }

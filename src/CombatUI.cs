@@ -19,6 +19,7 @@ public class CombatUI : MonoBehaviour
     public Text ScreenLabel;
     public Text TurnLabel;
     public Text ChooseTargetLabel;
+    public Text ResultLabel;
 
     [Header("Battlefield")]
     public GridLayoutGroup PlayerFrontGrid;
@@ -60,6 +61,9 @@ public class CombatUI : MonoBehaviour
     [Header("Combat Log")]
     public GridLayoutGroup CombatLog;
     public Button CombatLogButton;
+
+    [Header("Results")]
+    public GridLayoutGroup ResultsGrid;
 
     [Header("Effects")]
     public Image LargeSideExplosion;
@@ -184,10 +188,13 @@ public class CombatUI : MonoBehaviour
         ClearGrid(EnemyBackGrid);
         ClearGrid(HumanShieldGrid);
         ClearGrid(CombatLog);
+        ClearGrid(ResultsGrid);
         CombatUnitList.Clear();
         RegularCursor();
 
         EndCombatButton.gameObject.SetActive(false);
+        ResultLabel.gameObject.SetActive(false);
+        ResultsGrid.gameObject.SetActive(false);
         ChooseTargetLabel.gameObject.SetActive(false);
         CommandBar.gameObject.SetActive(false);
         CommandDescriptionBar.gameObject.SetActive(false);
@@ -248,13 +255,23 @@ public class CombatUI : MonoBehaviour
     }
 
     /// <summary>
-    /// The End Combat button, shown once Combat has settled the battle.
+    /// The End Combat button, shown once Combat has settled the battle. After a win the fighters
+    /// give up their loot: each enemy's dropped gear goes to the organization's stock (and
+    /// Combat.LootedEquipment); defectors keep theirs.
     /// </summary>
     public void EndCombat()
     {
         if (!Combat.combatOver)
         {
             return;
+        }
+
+        if (Combat.humanWon)
+        {
+            foreach (Unit u in Combat.MasterList)
+            {
+                u.RemoveAllEquipmentForLoot();
+            }
         }
 
         Raiders.MiscGameData.combatMode = false;
@@ -384,6 +401,7 @@ public class CombatUI : MonoBehaviour
         CombatActionKeyPress.instance.keyPressAllowed = false;
         RegularCursor();
         Combat.SkipTurn();
+        ShowResult();
     }
 
     /// <summary>
@@ -408,6 +426,7 @@ public class CombatUI : MonoBehaviour
                 CombatActionKeyPress.instance.keyPressAllowed = false;
                 RegularCursor();
                 Combat.SurrenderCombat();
+                ShowResult();
             }
         );
     }
@@ -802,6 +821,42 @@ public class CombatUI : MonoBehaviour
         if (!Combat.combatOver && Combat.turn == _turn)
         {
             Combat.EndTurn();
+        }
+        ShowResult();
+    }
+
+    /// <summary>
+    /// Once Combat has settled the battle: the outcome, and a box for each player fighter still in
+    /// the organization with the experience this battle brought, a new level if one came, and
+    /// its defeats of the battle.
+    /// </summary>
+    private void ShowResult()
+    {
+        if (!Combat.combatOver || ResultLabel.gameObject.activeSelf)
+        {
+            return;
+        }
+
+        ResultLabel.text = Combat.humanWon ? GameText.victory : GameText.defeat;
+        ResultLabel.gameObject.SetActive(true);
+        ResultsGrid.gameObject.SetActive(true);
+        foreach (Unit u in Combat.MasterList)
+        {
+            if (!u.isPlayerOwned || u.wasKilled || u.isPrisoner)
+            {
+                continue;
+            }
+            GameObject _object = Instantiate(Resources.Load("UI-UnitXPBox")) as GameObject;
+            _object.transform.SetParent(ResultsGrid.transform, false);
+            _object.transform.localPosition = Vector3.zero;
+            UnitXPBox _box = _object.GetComponent<UnitXPBox>();
+            _box.UnitPortrait.BuildPortrait(u);
+            _box.NameLabel.text = u.unitName;
+            _box.LevelLabel.text = GameText.level + " " + u.level;
+            _box.XPLabel.text = Plus(u.experiencePointsStored) + " " + GameText.experience;
+            _box.NewLevelLabel.text = GameText.newLevel;
+            _box.NewLevelLabel.gameObject.SetActive(u.newLevelLoot);
+            _box.DefeatsLabel.text = GameText.defeated + " (" + u.matchDefeats + ")";
         }
     }
 

@@ -167,7 +167,8 @@ public class Fortification
     }
 
     /// <summary>
-    /// Percent of current hit points each wounded attacker loses; the six add up to 100.
+    /// Percent of current hit points each wounded attacker loses; the six add up to 95, so, as
+    /// Combat.InflictFortificationDamageOnAttackers says, they alone never take a unit to zero.
     /// </summary>
     public int GetFortificationUnitDamage()
     {
@@ -178,11 +179,8 @@ public class Fortification
                 return 10;
             case 2:
                 return 15;
-            case 3:
-            case 4:
-                return 20;
             default:
-                return 25;
+                return 20;
         }
     }
 }

@@ -153,13 +153,13 @@ public class FortifyWindow : MonoBehaviour
                 _box.ResourcesNeeded[1].Label.text = GameText.scrap;
                 _box.ResourcesNeeded[1].LabelTwo.text = "--";
                 break;
-            case 3: // WALLS
+            case 4: // WALLS
                 _box.ResourcesNeeded[0].Label.text = GameText.wood;
                 _box.ResourcesNeeded[0].LabelTwo.text = GameData.wallsWoodResources + " (" + Lists.PlayerBaseList[0].inventoryWood + ")";
                 _box.ResourcesNeeded[1].Label.text = GameText.scrap;
                 _box.ResourcesNeeded[1].LabelTwo.text = GameData.wallsMetalResources + " (" + Lists.PlayerBaseList[0].inventoryScrap + ")";
                 break;
-            case 4: // GATES
+            case 3: // GATES
                 _box.ResourcesNeeded[0].Label.text = GameText.wood;
                 _box.ResourcesNeeded[0].LabelTwo.text = GameData.gateWoodResources + " (" + Lists.PlayerBaseList[0].inventoryWood + ")";
                 _box.ResourcesNeeded[1].Label.text = GameText.scrap;

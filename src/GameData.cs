@@ -140,7 +140,7 @@ public static class GameData
 
     //Combat: Accessories, Traps And Artillery
     public const int aidKitBonus = 15;                  //Healing
-    public const int inhalerBonus = 2;                  //Stamina
+    public const int inhalerBonus = 4;                  //Stamina
     public const int bugleBonus = 10;                   //Hit chance for the whole team
     public const int bombVestDamage = 20;               //Damage to all units (half to some)
     public const int trapDamage = 20;                   //Plus the shrewdness bonus

@@ -2624,9 +2624,7 @@ public static partial class GameText
         militiaBio = "Served as a militia member in the wasteland before being defeated in battle and choosing to defect to the other side.";
         slaverBio = "Was a slaver before being defeated in battle and choosing to become a raider instead.";
         villagerBio = "Was a villager in the wasteland before being defeated after an uprising and opting for defection over death.";
-        // The "+ " sits inside the literal, so the text reads "for the + " followed by the
-        // authority name.
-        soldierBio = "Was a soldier for the + " + newGovernmentalAuthority + " expedition force before being defeated and opting for defection over death.";
+        soldierBio = "Was a soldier for the " + newGovernmentalAuthority + " expedition force before being defeated and opting for defection over death.";
         cultistBio = "Was a cultist who worshipped cars before defecting to your side after being beaten in combat. You are this person's new deity now...";
         renegadeBio = "Was a regulator before becoming a cannibal. For some reason, this one's life was spared after losing a battle.";
         animalBio = "Trained in the fight pits where its only meals were the other animals it managed to defeat, this critter is mighty deadly...";

@@ -76,7 +76,7 @@ public class Location : MonoBehaviour
 
     /// <summary>
     /// Percent of its current hit points that each wounded attacker loses. With every fortification
-    /// built the total is 100.
+    /// built the total is 95.
     /// </summary>
     public int GetFortificationsUnitDamage()
     {

@@ -21,9 +21,6 @@ public class MenuWindow : MonoBehaviour
     [Header("Grid")]
     public GridLayoutGroup SaveGrid;
 
-    [HideInInspector]
-    public bool isSave = false;
-
     void Awake()
     {
         if (instance == null)
@@ -36,13 +33,12 @@ public class MenuWindow : MonoBehaviour
 
     public void Open(bool _isSave)
     {
-        isSave = _isSave;
         gameObject.SetActive(true);
         UIStatus.utilityWindowOpen = true;
         UnitTracker.instance.ToggleView();
 
-        TitleLabel.text = isSave ? GameText.save : GameText.load;
-        NewSaveButton.gameObject.SetActive(isSave);
+        TitleLabel.text = _isSave ? GameText.save : GameText.load;
+        NewSaveButton.gameObject.SetActive(_isSave);
 
         for (int i = 0; i < SaveGrid.transform.childCount; i++)
         {
@@ -59,7 +55,7 @@ public class MenuWindow : MonoBehaviour
             SaveBox _box = _boxObject.GetComponent<SaveBox>();
 
             _box.saveSlot = _slot;
-            _box.isSave = isSave;
+            _box.isSave = _isSave;
             _box.menu = this;
             ShowDetails(_box, _saveLoad.LoadDetails(_slot));
         }

@@ -63,14 +63,10 @@ public class RaiderHideout : Location
     }
 
     /// <summary>
-    /// The confirmed "leak location" action: the hideout becomes known and open to attack, and the
-    /// confirm box that asked for it closes.
+    /// The confirmed "leak location" action: the hideout becomes known and open to attack.
     /// </summary>
     public void RevealBaseLocation()
     {
         hideoutLocationDiscovered = true;
-
-        UIStatus.proceedBoxOpen = false;
-        ProceedBox.instance.gameObject.SetActive(false);
     }
 }

@@ -265,7 +265,6 @@ public class RaiderViewScreen : MonoBehaviour
                 }
             else
                 {
-                ToggleButtons.ShowButton(ButcherButton);
                 ToggleButtons.ShowButton(ReleaseButton);
                 }
 
@@ -1501,7 +1500,7 @@ public class RaiderViewScreen : MonoBehaviour
     /// </summary>
     public string PopulateInventoryBoxTooltip(Weapon _weapon) //populate text strings
         {
-        string tt = GameText.item + ": " + _weapon.GetName() + " ■ " + _weapon.GetWeaponType() + " ■ " + GameText.hitDamage + ": " + _weapon.GetWeaponDamage()+ " (+" + _weapon.GetWeaponCriticalDamage() + ") ■ " + GameText.staminaCost + ": " + _weapon.staminaCost;
+        string tt = GameText.item + ": " + _weapon.GetName() + " ■ " + _weapon.GetWeaponType() + " ■ " + GameText.hitDamage + ": " + _weapon.GetWeaponDamage()+ " (+" + _weapon.GetWeaponCriticalDamage() + ")" + GameText.staminaCost + ": " + _weapon.staminaCost;
         if (_weapon.hitChanceBonus != 0)
             {
             tt = tt + " ■ " + GameText.hitChance + ": +" + _weapon.hitChanceBonus + "%";
@@ -1516,7 +1515,7 @@ public class RaiderViewScreen : MonoBehaviour
             }
         if (ManagedRaider.WeaponEquipped.Count != 0)
             {
-            tt = tt + "\n" + GameText.equipped + ": " + ManagedRaider.WeaponEquipped[0].GetName() + " ■ " + ManagedRaider.WeaponEquipped[0].GetWeaponType()+ " ■ " + GameText.hitDamage + ": " + ManagedRaider.WeaponEquipped[0].GetWeaponDamage() + " (+" + ManagedRaider.WeaponEquipped[0].GetWeaponCriticalDamage() + ") ■ " + GameText.staminaCost + ": " + ManagedRaider.WeaponEquipped[0].staminaCost;
+            tt = tt + "\n" + GameText.equipped + ": " + ManagedRaider.WeaponEquipped[0].GetName() + " ■ " + ManagedRaider.WeaponEquipped[0].GetWeaponType()+ " ■ " + GameText.hitDamage + ": " + ManagedRaider.WeaponEquipped[0].GetWeaponDamage() + " (+" + ManagedRaider.WeaponEquipped[0].GetWeaponCriticalDamage() + ")" + GameText.staminaCost + ": " + ManagedRaider.WeaponEquipped[0].staminaCost;
             if (ManagedRaider.WeaponEquipped[0].hitChanceBonus != 0)
                 {
                 tt = tt + " ■ " + GameText.hitChance + ": +" + ManagedRaider.WeaponEquipped[0].hitChanceBonus + "%";

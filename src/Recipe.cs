@@ -60,10 +60,16 @@ public class Recipe
 
     /// <summary>
     /// The starting recipes: potato sack, wrapped armor, road shield, machete, pipe wrench and
-    /// the 1911. PlayerOrganization.CreateInitialRecipes fills the recipe lists with these.
+    /// the 1911. PlayerOrganization.CreateInitialRecipes fills the recipe lists with these, so a
+    /// new game knows no recipe learned in an earlier one.
     /// </summary>
     public static void AddStartingRecipes()
     {
+        Lists.HelmetRecipes.Clear();
+        Lists.ArmorRecipes.Clear();
+        Lists.ShieldRecipes.Clear();
+        Lists.WeaponRecipes.Clear();
+
         AddRecipe(Lists.HelmetRecipes, 0, 0);
         AddRecipe(Lists.ArmorRecipes, 4, 400);
         AddRecipe(Lists.ShieldRecipes, 8, 800);
@@ -329,7 +335,8 @@ public class Recipe
 
     /// <summary>
     /// The sieger is item 6000 and rolls with the machine success bonus, though it has no stats for
-    /// the result to raise. The road mine (6001) is always a regular success.
+    /// the result to raise. The road mine (6001) does not roll: the crafting screen always shows it
+    /// as a regular success.
     /// </summary>
     private void CraftMachine()
     {
@@ -342,10 +349,6 @@ public class Recipe
         if (recipeNumber == 160)
         {
             RollCraftingSuccess(_machine);
-        }
-        else
-        {
-            MessageOutput.craftingSuccessMessage = GameText.craftChance1;
         }
 
         Lists.PlayerPartyList[0].SiegeMachinesAttached.Add(_machine);

@@ -363,10 +363,10 @@ public class ResourcesScreen : MonoBehaviour
                     ToggleButtons.HideButton(AddButton);
                 }
 
-                // Sell-all needs the same conditions except the stock limit. It still requires the
-                // trader to afford one more unit than is picked.
+                // Sell-all needs the same conditions except the stock limit, and the trader must be
+                // able to pay for the whole stock.
                 if (Raiders.PlayerOperation.blackMarketAvailable == true && hideout.inventoryWater != 0
-                    && CheckTraderEnoughChips())
+                    && CheckTraderEnoughChipsSellAll())
                 {
                     ToggleButtons.ShowButton(SellAllButton);
                 }
@@ -393,7 +393,7 @@ public class ResourcesScreen : MonoBehaviour
                 }
 
                 if (Raiders.PlayerOperation.blackMarketAvailable == true && hideout.inventoryMeat != 0
-                    && CheckTraderEnoughChips())
+                    && CheckTraderEnoughChipsSellAll())
                 {
                     ToggleButtons.ShowButton(SellAllButton);
                 }
@@ -420,7 +420,7 @@ public class ResourcesScreen : MonoBehaviour
                 }
 
                 if (Raiders.PlayerOperation.blackMarketAvailable == true && hideout.inventoryBeer != 0
-                    && CheckTraderEnoughChips())
+                    && CheckTraderEnoughChipsSellAll())
                 {
                     ToggleButtons.ShowButton(SellAllButton);
                 }
@@ -447,7 +447,7 @@ public class ResourcesScreen : MonoBehaviour
                 }
 
                 if (Raiders.PlayerOperation.blackMarketAvailable == true && hideout.inventoryAmmo != 0
-                    && CheckTraderEnoughChips())
+                    && CheckTraderEnoughChipsSellAll())
                 {
                     ToggleButtons.ShowButton(SellAllButton);
                 }
@@ -474,7 +474,7 @@ public class ResourcesScreen : MonoBehaviour
                 }
 
                 if (Raiders.PlayerOperation.blackMarketAvailable == true && hideout.inventoryCamels != 0
-                    && CheckTraderEnoughChips())
+                    && CheckTraderEnoughChipsSellAll())
                 {
                     ToggleButtons.ShowButton(SellAllButton);
                 }
@@ -501,7 +501,7 @@ public class ResourcesScreen : MonoBehaviour
                 }
 
                 if (Raiders.PlayerOperation.blackMarketAvailable == true && hideout.inventoryCattle != 0
-                    && CheckTraderEnoughChips())
+                    && CheckTraderEnoughChipsSellAll())
                 {
                     ToggleButtons.ShowButton(SellAllButton);
                 }
@@ -528,7 +528,7 @@ public class ResourcesScreen : MonoBehaviour
                 }
 
                 if (Raiders.PlayerOperation.blackMarketAvailable == true && hideout.inventoryCotton != 0
-                    && CheckTraderEnoughChips())
+                    && CheckTraderEnoughChipsSellAll())
                 {
                     ToggleButtons.ShowButton(SellAllButton);
                 }
@@ -555,7 +555,7 @@ public class ResourcesScreen : MonoBehaviour
                 }
 
                 if (Raiders.PlayerOperation.blackMarketAvailable == true && hideout.inventoryWood != 0
-                    && CheckTraderEnoughChips())
+                    && CheckTraderEnoughChipsSellAll())
                 {
                     ToggleButtons.ShowButton(SellAllButton);
                 }
@@ -582,7 +582,7 @@ public class ResourcesScreen : MonoBehaviour
                 }
 
                 if (Raiders.PlayerOperation.blackMarketAvailable == true && hideout.inventoryBarley != 0
-                    && CheckTraderEnoughChips())
+                    && CheckTraderEnoughChipsSellAll())
                 {
                     ToggleButtons.ShowButton(SellAllButton);
                 }
@@ -609,7 +609,7 @@ public class ResourcesScreen : MonoBehaviour
                 }
 
                 if (Raiders.PlayerOperation.blackMarketAvailable == true && hideout.inventoryGarbage != 0
-                    && CheckTraderEnoughChips())
+                    && CheckTraderEnoughChipsSellAll())
                 {
                     ToggleButtons.ShowButton(SellAllButton);
                 }
@@ -636,7 +636,7 @@ public class ResourcesScreen : MonoBehaviour
                 }
 
                 if (Raiders.PlayerOperation.blackMarketAvailable == true && hideout.inventoryScrap != 0
-                    && CheckTraderEnoughChips())
+                    && CheckTraderEnoughChipsSellAll())
                 {
                     ToggleButtons.ShowButton(SellAllButton);
                 }
@@ -663,7 +663,7 @@ public class ResourcesScreen : MonoBehaviour
                 }
 
                 if (Raiders.PlayerOperation.blackMarketAvailable == true && hideout.inventoryHide != 0
-                    && CheckTraderEnoughChips())
+                    && CheckTraderEnoughChipsSellAll())
                 {
                     ToggleButtons.ShowButton(SellAllButton);
                 }
@@ -690,7 +690,7 @@ public class ResourcesScreen : MonoBehaviour
                 }
 
                 if (Raiders.PlayerOperation.blackMarketAvailable == true && hideout.inventorySaltpeter != 0
-                    && CheckTraderEnoughChips())
+                    && CheckTraderEnoughChipsSellAll())
                 {
                     ToggleButtons.ShowButton(SellAllButton);
                 }
@@ -717,7 +717,7 @@ public class ResourcesScreen : MonoBehaviour
                 }
 
                 if (Raiders.PlayerOperation.blackMarketAvailable == true && hideout.inventoryPlastic != 0
-                    && CheckTraderEnoughChips())
+                    && CheckTraderEnoughChipsSellAll())
                 {
                     ToggleButtons.ShowButton(SellAllButton);
                 }
@@ -744,7 +744,7 @@ public class ResourcesScreen : MonoBehaviour
                 }
 
                 if (Raiders.PlayerOperation.blackMarketAvailable == true && hideout.inventoryLeather != 0
-                    && CheckTraderEnoughChips())
+                    && CheckTraderEnoughChipsSellAll())
                 {
                     ToggleButtons.ShowButton(SellAllButton);
                 }
@@ -771,7 +771,7 @@ public class ResourcesScreen : MonoBehaviour
                 }
 
                 if (Raiders.PlayerOperation.blackMarketAvailable == true && hideout.inventorySteel != 0
-                    && CheckTraderEnoughChips())
+                    && CheckTraderEnoughChipsSellAll())
                 {
                     ToggleButtons.ShowButton(SellAllButton);
                 }
@@ -798,7 +798,7 @@ public class ResourcesScreen : MonoBehaviour
                 }
 
                 if (Raiders.PlayerOperation.blackMarketAvailable == true && hideout.inventoryCloth != 0
-                    && CheckTraderEnoughChips())
+                    && CheckTraderEnoughChipsSellAll())
                 {
                     ToggleButtons.ShowButton(SellAllButton);
                 }
@@ -825,7 +825,7 @@ public class ResourcesScreen : MonoBehaviour
                 }
 
                 if (Raiders.PlayerOperation.blackMarketAvailable == true && hideout.inventoryRubber != 0
-                    && CheckTraderEnoughChips())
+                    && CheckTraderEnoughChipsSellAll())
                 {
                     ToggleButtons.ShowButton(SellAllButton);
                 }
@@ -836,6 +836,17 @@ public class ResourcesScreen : MonoBehaviour
 
                 break;
                 #endregion
+        }
+
+        // Selling zero units is not offered; the sell button appears only once at least one unit
+        // is picked.
+        if (resourceAmountAdded != 0)
+        {
+            ToggleButtons.ShowButton(SellButton);
+        }
+        else
+        {
+            ToggleButtons.HideButton(SellButton);
         }
 
         // Tooltip 122 is used whenever the sell button is not interactable. Otherwise an empty
@@ -862,17 +873,6 @@ public class ResourcesScreen : MonoBehaviour
         else
         {
             ToggleButtons.HideButton(SubtractButton);
-        }
-
-        // Selling zero units is not offered; the sell button appears only once at least one unit
-        // is picked.
-        if (resourceAmountAdded != 0)
-        {
-            ToggleButtons.ShowButton(SellButton);
-        }
-        else
-        {
-            ToggleButtons.HideButton(SellButton);
         }
 
         // TrimStart with a character array removes any leading characters found in the set, not
@@ -1338,9 +1338,8 @@ public class ResourcesScreen : MonoBehaviour
                 // what keep that amount within the stock.
                 hideout.inventoryWater -= resourceAmountAdded;
 
-                // The logged value is the sale total plus GetShrewdnessBonus(). The chips actually
-                // moved later use chipAmountSold without the bonus.
-                News.AddTransactions(1, chipAmountSold + Raiders.PlayerOperation.GetShrewdnessBonus(), GameText.water);
+                // The logged value is the sale total, the same chipAmountSold that is moved below.
+                News.AddTransactions(1, chipAmountSold, GameText.water);
                 break;
             #endregion
 
@@ -1350,7 +1349,7 @@ public class ResourcesScreen : MonoBehaviour
                 chipAmountSold = resourceAmountAdded * GameData.meatCost;
                 hideout.inventoryMeat -= resourceAmountAdded;
 
-                News.AddTransactions(1, chipAmountSold + Raiders.PlayerOperation.GetShrewdnessBonus(), GameText.meat);
+                News.AddTransactions(1, chipAmountSold, GameText.meat);
                 break;
             #endregion
 
@@ -1359,7 +1358,7 @@ public class ResourcesScreen : MonoBehaviour
                 chipAmountSold = resourceAmountAdded * GameData.beerCost;
                 hideout.inventoryBeer -= resourceAmountAdded;
 
-                News.AddTransactions(1, chipAmountSold + Raiders.PlayerOperation.GetShrewdnessBonus(), GameText.beer);
+                News.AddTransactions(1, chipAmountSold, GameText.beer);
                 break;
             #endregion
 
@@ -1369,7 +1368,7 @@ public class ResourcesScreen : MonoBehaviour
                 chipAmountSold = resourceAmountAdded * GameData.ammoCost;
                 hideout.inventoryAmmo -= resourceAmountAdded;
 
-                News.AddTransactions(1, chipAmountSold + Raiders.PlayerOperation.GetShrewdnessBonus(), GameText.ammo);
+                News.AddTransactions(1, chipAmountSold, GameText.ammo);
                 break;
             #endregion
 
@@ -1379,7 +1378,7 @@ public class ResourcesScreen : MonoBehaviour
                 chipAmountSold = resourceAmountAdded * GameData.camelCost;
                 hideout.inventoryCamels -= resourceAmountAdded;
 
-                News.AddTransactions(1, chipAmountSold + Raiders.PlayerOperation.GetShrewdnessBonus(), GameText.camels);
+                News.AddTransactions(1, chipAmountSold, GameText.camels);
                 break;
             #endregion
 
@@ -1389,7 +1388,7 @@ public class ResourcesScreen : MonoBehaviour
                 chipAmountSold = resourceAmountAdded * GameData.cattleCost;
                 hideout.inventoryCattle -= resourceAmountAdded;
 
-                News.AddTransactions(1, chipAmountSold + Raiders.PlayerOperation.GetShrewdnessBonus(), GameText.cattle);
+                News.AddTransactions(1, chipAmountSold, GameText.cattle);
                 break;
             #endregion
 
@@ -1399,7 +1398,7 @@ public class ResourcesScreen : MonoBehaviour
                 chipAmountSold = resourceAmountAdded * GameData.cottonCost;
                 hideout.inventoryCotton -= resourceAmountAdded;
 
-                News.AddTransactions(1, chipAmountSold + Raiders.PlayerOperation.GetShrewdnessBonus(), GameText.cotton);
+                News.AddTransactions(1, chipAmountSold, GameText.cotton);
                 break;
             #endregion
 
@@ -1409,7 +1408,7 @@ public class ResourcesScreen : MonoBehaviour
                 chipAmountSold = resourceAmountAdded * GameData.woodCost;
                 hideout.inventoryWood -= resourceAmountAdded;
 
-                News.AddTransactions(1, chipAmountSold + Raiders.PlayerOperation.GetShrewdnessBonus(), GameText.wood);
+                News.AddTransactions(1, chipAmountSold, GameText.wood);
                 break;
             #endregion
 
@@ -1419,7 +1418,7 @@ public class ResourcesScreen : MonoBehaviour
                 chipAmountSold = resourceAmountAdded * GameData.barleyCost;
                 hideout.inventoryBarley -= resourceAmountAdded;
 
-                News.AddTransactions(1, chipAmountSold + Raiders.PlayerOperation.GetShrewdnessBonus(), GameText.barley);
+                News.AddTransactions(1, chipAmountSold, GameText.barley);
                 break;
             #endregion
 
@@ -1429,7 +1428,7 @@ public class ResourcesScreen : MonoBehaviour
                 chipAmountSold = resourceAmountAdded * GameData.garbageCost;
                 hideout.inventoryGarbage -= resourceAmountAdded;
 
-                News.AddTransactions(1, chipAmountSold + Raiders.PlayerOperation.GetShrewdnessBonus(), GameText.garbage);
+                News.AddTransactions(1, chipAmountSold, GameText.garbage);
                 break;
             #endregion
 
@@ -1439,7 +1438,7 @@ public class ResourcesScreen : MonoBehaviour
                 chipAmountSold = resourceAmountAdded * GameData.scrapCost;
                 hideout.inventoryScrap -= resourceAmountAdded;
 
-                News.AddTransactions(1, chipAmountSold + Raiders.PlayerOperation.GetShrewdnessBonus(), GameText.scrap);
+                News.AddTransactions(1, chipAmountSold, GameText.scrap);
                 break;
             #endregion
 
@@ -1449,7 +1448,7 @@ public class ResourcesScreen : MonoBehaviour
                 chipAmountSold = resourceAmountAdded * GameData.hideCost;
                 hideout.inventoryHide -= resourceAmountAdded;
 
-                News.AddTransactions(1, chipAmountSold + Raiders.PlayerOperation.GetShrewdnessBonus(), GameText.hide);
+                News.AddTransactions(1, chipAmountSold, GameText.hide);
                 break;
             #endregion
 
@@ -1459,7 +1458,7 @@ public class ResourcesScreen : MonoBehaviour
                 chipAmountSold = resourceAmountAdded * GameData.saltpeterCost;
                 hideout.inventorySaltpeter -= resourceAmountAdded;
 
-                News.AddTransactions(1, chipAmountSold + Raiders.PlayerOperation.GetShrewdnessBonus(), GameText.saltpeter);
+                News.AddTransactions(1, chipAmountSold, GameText.saltpeter);
                 break;
             #endregion
 
@@ -1469,7 +1468,7 @@ public class ResourcesScreen : MonoBehaviour
                 chipAmountSold = resourceAmountAdded * GameData.plasticCost;
                 hideout.inventoryPlastic -= resourceAmountAdded;
 
-                News.AddTransactions(1, chipAmountSold + Raiders.PlayerOperation.GetShrewdnessBonus(), GameText.plastic);
+                News.AddTransactions(1, chipAmountSold, GameText.plastic);
                 break;
             #endregion
 
@@ -1479,7 +1478,7 @@ public class ResourcesScreen : MonoBehaviour
                 chipAmountSold = resourceAmountAdded * GameData.leatherCost;
                 hideout.inventoryLeather -= resourceAmountAdded;
 
-                News.AddTransactions(1, chipAmountSold + Raiders.PlayerOperation.GetShrewdnessBonus(), GameText.leather);
+                News.AddTransactions(1, chipAmountSold, GameText.leather);
                 break;
             #endregion
 
@@ -1489,7 +1488,7 @@ public class ResourcesScreen : MonoBehaviour
                 chipAmountSold = resourceAmountAdded * GameData.steelCost;
                 hideout.inventorySteel -= resourceAmountAdded;
 
-                News.AddTransactions(1, chipAmountSold + Raiders.PlayerOperation.GetShrewdnessBonus(), GameText.steel);
+                News.AddTransactions(1, chipAmountSold, GameText.steel);
                 break;
             #endregion
 
@@ -1499,7 +1498,7 @@ public class ResourcesScreen : MonoBehaviour
                 chipAmountSold = resourceAmountAdded * GameData.clothCost;
                 hideout.inventoryCloth -= resourceAmountAdded;
 
-                News.AddTransactions(1, chipAmountSold + Raiders.PlayerOperation.GetShrewdnessBonus(), GameText.cloth);
+                News.AddTransactions(1, chipAmountSold, GameText.cloth);
                 break;
             #endregion
 
@@ -1509,13 +1508,12 @@ public class ResourcesScreen : MonoBehaviour
                 chipAmountSold = resourceAmountAdded * GameData.rubberCost;
                 hideout.inventoryRubber -= resourceAmountAdded;
 
-                News.AddTransactions(1, chipAmountSold + Raiders.PlayerOperation.GetShrewdnessBonus(), GameText.rubber);
+                News.AddTransactions(1, chipAmountSold, GameText.rubber);
                 break;
                 #endregion
         }
 
-        // The deduction uses the plain price times quantity. The shrewdness bonus appears only in
-        // the transaction log entry and does not change the chips moved.
+        // The deduction uses the plain price times quantity, as logged above.
         Raiders.PlayerOperation.blackMarketChipsAvailable -= chipAmountSold;
         // The clamp keeps the trader's pool within 0 to 20000 after every sale.
         Raiders.PlayerOperation.blackMarketChipsAvailable = Mathf.Clamp(Raiders.PlayerOperation.blackMarketChipsAvailable, 0, 20000);
@@ -1696,9 +1694,10 @@ public class ResourcesScreen : MonoBehaviour
                 #endregion
         }
 
-        // The loop sells one unit per pass and checks the chip total only before each pass, so the
-        // last unit is added even when it takes the total past the trader's remaining chips. For
-        // example, with 25 chips left and a unit price of 10, three units are sold for 30.
+        // The loop sells one unit per pass and checks the chip total only before each pass. The
+        // sell-all button is offered only when the trader can pay for the whole stock
+        // (CheckTraderEnoughChipsSellAll), so the whole stock is sold and the total never passes
+        // the trader's remaining chips.
         while (chipAmountSold < Raiders.PlayerOperation.blackMarketChipsAvailable && loopAmount > 0)
         {
             switch (selectedResource)
@@ -1873,8 +1872,7 @@ public class ResourcesScreen : MonoBehaviour
         // The sale total is taken from the trader's pool before it is paid to the player, so the
         // pool and the player's chips both change by the same chipAmountSold.
         Raiders.PlayerOperation.blackMarketChipsAvailable -= chipAmountSold;
-        // The pool is held between 0 and 20000 after the deduction, so it never goes negative even
-        // when a sell-all pass has sold past what was left.
+        // The pool is held between 0 and 20000 after the deduction.
         Raiders.PlayerOperation.blackMarketChipsAvailable = Mathf.Clamp(Raiders.PlayerOperation.blackMarketChipsAvailable, 0, 20000);
         Raiders.PlayerOperation.AdjustChips(chipAmountSold);
         Raiders.PlayerOperation.goodsSold += chipAmountSold;

@@ -18,7 +18,6 @@ public class SaveGame
     public List<Unit> PlayerUnits;
     public List<Unit> PlayerRaiderMorgue;
     public List<Unit> HumanShields;
-    public List<Unit> EnemyDuelist;
     public List<Treasure> TreasureRoom;
     public List<string> Transactions;
     public List<Recipe> HelmetRecipes;

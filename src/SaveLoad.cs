@@ -45,7 +45,6 @@ public class SaveLoad : MonoBehaviour
         _save.PlayerUnits = Lists.PlayerUnits;
         _save.PlayerRaiderMorgue = Lists.PlayerRaiderMorgue;
         _save.HumanShields = Lists.HumanShields;
-        _save.EnemyDuelist = Lists.EnemyDuelist;
         _save.TreasureRoom = Lists.TreasureRoom;
         _save.Transactions = Lists.Transactions;
         _save.HelmetRecipes = Lists.HelmetRecipes;
@@ -103,7 +102,6 @@ public class SaveLoad : MonoBehaviour
         Restore(Lists.PlayerUnits, _save.PlayerUnits);
         Restore(Lists.PlayerRaiderMorgue, _save.PlayerRaiderMorgue);
         Restore(Lists.HumanShields, _save.HumanShields);
-        Restore(Lists.EnemyDuelist, _save.EnemyDuelist);
         Restore(Lists.TreasureRoom, _save.TreasureRoom);
         Restore(Lists.Transactions, _save.Transactions);
         Restore(Lists.HelmetRecipes, _save.HelmetRecipes);

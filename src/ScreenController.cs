@@ -2,8 +2,9 @@ using UnityEngine;
 
 /// <summary>
 /// Scene singleton that puts the interface in its state before a game starts: no window flagged
-/// open, no dialog, tooltip or game over showing, and the start menu up. Raiders.Awake calls it,
-/// so this object must awake first.
+/// open or showing, no dialog, tooltip or game over, and the start menu up. The windows awake
+/// shown, so that each sets its instance, and are hidden here. Raiders.Awake calls it, so this
+/// object must awake first.
 /// </summary>
 public class ScreenController : MonoBehaviour
 {
@@ -24,6 +25,11 @@ public class ScreenController : MonoBehaviour
         UIStatus.utilityWindowOpen = false;
         UIStatus.proceedBoxOpen = false;
 
+        OperationWindow.instance.gameObject.SetActive(false);
+        BanditBaseWindow.instance.gameObject.SetActive(false);
+        LocationScreen.instance.gameObject.SetActive(false);
+        MenuWindow.instance.gameObject.SetActive(false);
+        ProceedBoxUtility.instance.gameObject.SetActive(false);
         ProceedBox.instance.gameObject.SetActive(false);
         Tutorial.instance.gameObject.SetActive(false);
         Tooltip.instance.HideToolTip();

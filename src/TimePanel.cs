@@ -2,12 +2,16 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Scene singleton for the world clock's pause. Windows that open from the map pause time first,
-/// and only when it is running.
+/// Scene singleton for the world clock and its pause. Windows that open from the map pause time
+/// first, and only when it is running. While a game runs and time is not paused, an hour of the
+/// world passes every secondsPerHour, and the fortifications under construction count it down.
 /// </summary>
 public class TimePanel : MonoBehaviour
 {
     public static TimePanel instance;
+
+    // Real seconds for one hour of the world's time.
+    const float secondsPerHour = 1f;
 
     [Header("Labels")]
     public Text PausedLabel;            //Shown while time is paused
@@ -23,6 +27,46 @@ public class TimePanel : MonoBehaviour
 
         PausedLabel.text = GameText.paused;
         PausedLabel.gameObject.SetActive(timePaused);
+    }
+
+    private void Start()
+    {
+        InvokeRepeating("PassHour", secondsPerHour, secondsPerHour);
+    }
+
+    /// <summary>
+    /// Each fortification under construction comes an hour closer; at 0 it is built and its
+    /// location may start the next one.
+    /// </summary>
+    void PassHour()
+    {
+        if (!Raiders.MiscGameData.gameStarted || timePaused)
+        {
+            return;
+        }
+
+        foreach (Location _location in Lists.MainLocationList)
+        {
+            foreach (Fortification _fortification in _location.FortificationsAvailable)
+            {
+                if (_fortification.fortificationBuildTimeHoursCountdown > 0)
+                {
+                    _fortification.fortificationBuildTimeHoursCountdown--;
+
+                    if (_fortification.fortificationBuildTimeHoursCountdown == 0)
+                    {
+                        _fortification.fortificationIsBuilt = true;
+                        _location.fortificationIsBeingBuilt = false;
+
+                        // The hideout's main screen reports it once.
+                        if (_location is RaiderHideout _hideout)
+                        {
+                            _hideout.FortificationNews.Add(_fortification);
+                        }
+                    }
+                }
+            }
+        }
     }
 
     /// <summary>

@@ -14,11 +14,13 @@ public class TooltipTrigger : MonoBehaviour, IPointerEnterHandler, IPointerExitH
     private string customMessage = "";
 
     /// <summary>
-    /// An empty message clears it, so the canned text shows again.
+    /// The message takes the canned text's place, so an empty one shows nothing until a number is
+    /// set again (ResourcesScreen's sell buttons: tooltip 122 while greyed, none while enabled).
     /// </summary>
     public void CustomTooltipMessage(string _message)
     {
         customMessage = _message;
+        tooltipNumber = 0;
     }
 
     public string GetTooltipText()

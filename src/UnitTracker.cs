@@ -662,7 +662,7 @@ public class UnitTracker : MonoBehaviour
 
         //Set up the labels
         UnitTrackerLabel.text = GameText.villages; ;
-        UnitTrackerLabelTwo.text = GameText.clickToMoveParty;
+        UnitTrackerLabelTwo.text = GameText.clickToMoveLocation;
 
         //Player Bases
         foreach (RaiderHideout _location in Lists.PlayerBaseList)

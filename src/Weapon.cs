@@ -1,7 +1,9 @@
 /// <summary>
 /// Weapons. Categories 10 to 15 are edged, blunt and projectile weapons, one- and two-handed in
 /// turn, with item numbers 1000..1003, 1100..1102, 1200..1202, 1300..1302, 1400..1402 and
-/// 1500..1502. Each category brings its own four or five attack actions.
+/// 1500..1502. Each category brings its own four or five attack actions, then Wild Attack, Reload,
+/// Harsh Language and Throw Rocks, so a ranged weapon's Reload and Throw Rocks sit where Combat looks
+/// for them (ActionsAvailable[7] and [9]).
 /// </summary>
 [System.Serializable]
 public class Weapon : Item
@@ -83,6 +85,12 @@ public class Weapon : Item
                 AddActions(200, 204);
                 break;
         }
+
+        //every weapon also brings wild attack, reload, harsh language and throw rocks, in that order
+        ActionsAvailable.Add(new Action(400));
+        ActionsAvailable.Add(new Action(500));
+        ActionsAvailable.Add(new Action(600));
+        ActionsAvailable.Add(new Action(601));
 
         switch (_number)
         {

@@ -83,24 +83,20 @@ namespace UnityEngine
         /// <summary>Calls the message method (Awake, Start, OnMouseOver...) that the component's class declares, public or not.</summary>
         public static bool SendMessage(Component target, string method)
         {
-            for (Type t = target.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+            KeyValuePair<Type, string> key = new KeyValuePair<Type, string>(target.GetType(), method);
+            if (!messageMethods.TryGetValue(key, out MethodInfo m))
             {
-                MethodInfo m = t.GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
-                if (m != null)
-                {
-                    try
-                    {
-                        m.Invoke(target, null);
-                    }
-                    catch (TargetInvocationException e)
-                    {
-                        System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-                    }
-                    return true;
-                }
+                for (Type t = target.GetType(); t != null && t != typeof(MonoBehaviour) && m == null; t = t.BaseType)
+                    m = t.GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+                messageMethods[key] = m;
             }
-            return false;
+            if (m == null)
+                return false;
+            Invoke(target, m);
+            return true;
         }
+
+        private static readonly Dictionary<KeyValuePair<Type, string>, MethodInfo> messageMethods = new Dictionary<KeyValuePair<Type, string>, MethodInfo>();
 
         /// <summary>Destroys the whole scene at once and restarts the clock (between tests).</summary>
         public static void Clear()
@@ -121,15 +117,24 @@ namespace UnityEngine
         /// <summary>One frame: Starts, due invocations, coroutines, then the end of the frame.</summary>
         public static void Frame()
         {
-            foreach (Component c in pendingStarts.ToArray())
+            // Taken out of the list in one pass at the end: a new map brings tens of thousands.
+            HashSet<Component> done = new HashSet<Component>(ReferenceEqualityComparer.Instance);
+            try
             {
-                if (c.destroyed)
-                    pendingStarts.Remove(c);
-                else if (c.gameObject.activeInHierarchy)
+                foreach (Component c in pendingStarts.ToArray())
                 {
-                    pendingStarts.Remove(c);
-                    SendMessage(c, "Start");
+                    if (c.destroyed)
+                        done.Add(c);
+                    else if (c.gameObject.activeInHierarchy)
+                    {
+                        done.Add(c);
+                        SendMessage(c, "Start");
+                    }
                 }
+            }
+            finally
+            {
+                pendingStarts.RemoveAll(done.Contains);
             }
 
             foreach (Invocation inv in invocations.ToArray())
@@ -354,7 +359,7 @@ namespace UnityEngine
                         AddComponent(go, companion);
                 }
             }
-            if (!go.isTemplate)
+            if (!go.isTemplate && c is MonoBehaviour)
             {
                 SendMessage(c, "Awake");
                 pendingStarts.Add(c);
@@ -532,8 +537,11 @@ namespace UnityEngine
             {
                 foreach (Component c in created)
                 {
-                    SendMessage(c, "Awake");
-                    pendingStarts.Add(c);
+                    if (c is MonoBehaviour)
+                    {
+                        SendMessage(c, "Awake");
+                        pendingStarts.Add(c);
+                    }
                 }
             }
             return map[original];
