@@ -17,7 +17,7 @@ public static class Scene
         "GameSprites", "GameSounds", "CombatSounds", "MusicSounds", "MovementSounds", "SteamAchievements",
         "Tooltip", "PrefabAccess", "TileSpritesHexArray", "GenerateAsset", "WorldMapHex", "TimePanel",
         "HeaderPanel", "MouseClickCircle", "ProceedBox", "ProceedBoxUtility", "Tutorial", "GameOverScreen",
-        "CombatActionKeyPress", "CombatUI", "OperationWindow", "BanditBaseWindow", "LocationScreen",
+        "CombatActionKeyPress", "CombatUI", "LocationDefense", "OperationWindow", "BanditBaseWindow", "LocationScreen",
         "MenuWindow", "StartScreen", "ScreenController", "Raiders", "UnitTracker",
     };
 

@@ -50,4 +50,26 @@ public class Alertness
     {
         return infamyLevel * GameData.vigilanceBoostPerLevel;
     }
+
+    /// <summary>
+    /// The name of a vigilance level, from Relaxed (0) to Militant (5).
+    /// </summary>
+    public static string GetLevelName(int _level)
+    {
+        switch (_level)
+        {
+            case 0:
+                return GameText.vigilanceOne;
+            case 1:
+                return GameText.vigilanceTwo;
+            case 2:
+                return GameText.vigilanceThree;
+            case 3:
+                return GameText.vigilanceFour;
+            case 4:
+                return GameText.vigilanceFive;
+            default:
+                return GameText.vigilanceSix;
+        }
+    }
 }

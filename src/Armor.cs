@@ -8,6 +8,8 @@ public class Armor : Item
     /// <summary>
     /// Sets the base stats for the item number and marks the item as crafted when _crafted is set.
     /// Light armor carries no penalty, which matches the "none" GetPenalty shows for category 4.
+    /// The heaviest kit a unit is generated with (a heavy or full helmet, heavy armor and a heavy
+    /// shield, or a soldier's full helmet and armor) costs 3 stamina, under the lowest roll of 4.
     /// </summary>
     public void InitializeItem(int _category, int _number, bool _crafted)
     {
@@ -32,9 +34,9 @@ public class Armor : Item
             case 502: SetStats(7, 12, 1, 1, 600); break;
 
             //heavy armor
-            case 600: SetStats(11, 16, 3, 2, 900); break;
-            case 601: SetStats(10, 18, 3, 2, 900); break;
-            case 602: SetStats(12, 16, 4, 2, 950); break;
+            case 600: SetStats(11, 16, 3, 1, 900); break;
+            case 601: SetStats(10, 18, 3, 1, 900); break;
+            case 602: SetStats(12, 16, 4, 1, 950); break;
 
             //full armor
             case 700: SetStats(14, 20, 3, 2, 1300); break;

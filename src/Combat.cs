@@ -545,14 +545,14 @@ public static class Combat
 				u.isComputerAssumed = false;
 			}
 		}
-        // Starts the first turn. With turn still 0, Turn skips the end-of-combat check.
+        // Starts the first turn. A side that comes with nobody (an empty garrison) loses at once.
         Turn();
 	}
 	#endregion
 	#region TURN PHASE
 	/// <summary>
-	/// Starts one unit's turn. Per-turn bonuses are cleared, the battle is checked for an end
-	/// except on the very first turn, and the next unit is picked. A stunned or exhausted unit
+	/// Starts one unit's turn. Per-turn bonuses are cleared, the battle is checked for an end,
+	/// and the next unit is picked. A stunned or exhausted unit
 	/// loses its turn to an animation. Computer-driven units then choose and run an action right
 	/// away, and human units wait for input.
 	/// </summary>
@@ -570,10 +570,7 @@ public static class Combat
         CombatUI.instance.UnitProfilePanelAttack.gameObject.SetActive(false);
         CombatUI.instance.UnitProfilePanelDefend.gameObject.SetActive(false);
 
-        if (turn != 0)
-        {
-            CheckEndCombat();
-        }
+        CheckEndCombat();
 
         if (!combatOver)
         {

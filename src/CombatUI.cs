@@ -227,6 +227,8 @@ public class CombatUI : MonoBehaviour
         // start-of-battle perks) find them.
         PopulateUnitGrids(Combat.PlayerList, Combat.EnemyList);
         Combat.StartCombat();
+        // A side that came with nobody has already lost.
+        ShowResult();
     }
 
     /// <summary>

@@ -35,12 +35,7 @@ public class CombatUnit : MonoBehaviour
         UpdateStats();
 
         UnitButton.onClick.RemoveAllListeners();
-        UnitButton.onClick.AddListener(
-            delegate ()
-            {
-                SelectTarget();
-            }
-        );
+        UnitButton.onClick.AddListener(SelectTarget);
     }
 
     public void UpdateStats()

@@ -136,7 +136,6 @@ public static class GameData
     //Combat: Regular Actions
     public const int hunkerDownBonus = 3;               //Armor
     public const int bloodPlumberBonus = 10;            //Healing
-    public const int inspirationBonus = 2;              //Breather compares the class number with this (2, like Blood Plumber)
 
     //Combat: Accessories, Traps And Artillery
     public const int aidKitBonus = 15;                  //Healing

@@ -25,29 +25,7 @@ public class HeaderPanel : MonoBehaviour
     public void UpdateStats()
     {
         ChipsLabel.text = GameText.chips + ": " + Raiders.PlayerOperation.chips.ToString("n0");
-        VigilanceLabel.text = GameText.vigilance + ": " + GetVigilanceLabel() + " (" + Raiders.WastelandVigilance.vigilance + ")";
+        VigilanceLabel.text = GameText.vigilance + ": " + Alertness.GetLevelName(Raiders.WastelandVigilance.infamyLevel) + " (" + Raiders.WastelandVigilance.vigilance + ")";
         FearLabel.text = GameText.fear + ": " + Raiders.PlayerOperation.fear;
-    }
-
-    /// <summary>
-    /// The name of the vigilance level, from Relaxed (0) to Militant (5).
-    /// </summary>
-    string GetVigilanceLabel()
-    {
-        switch (Raiders.WastelandVigilance.infamyLevel)
-        {
-            case 0:
-                return GameText.vigilanceOne;
-            case 1:
-                return GameText.vigilanceTwo;
-            case 2:
-                return GameText.vigilanceThree;
-            case 3:
-                return GameText.vigilanceFour;
-            case 4:
-                return GameText.vigilanceFive;
-            default:
-                return GameText.vigilanceSix;
-        }
     }
 }

@@ -27,21 +27,10 @@ public class InventoryBoxSmall : MonoBehaviour
     public GridLayoutGroup ModsGrid;
 
     /// <summary>
-    /// Shows a small box for each modification attached to the item, with its name and effect as
-    /// the tooltip. The boxes are for display only.
+    /// Shows the item's modifications as small boxes (ModificationBox.PopulateSmall).
     /// </summary>
     public void PopulateMods(Item _item)
     {
-        foreach (Modification _modification in _item.ModificationsAttached)
-        {
-            GameObject box = (GameObject)Instantiate(Resources.Load("UI-ModificationBoxSmall"));
-            box.transform.SetParent(ModsGrid.transform, false);
-            box.transform.localPosition = Vector3.zero;
-            ModificationBox _element = box.GetComponent<ModificationBox>();
-
-            _modification.GetModificationPortrait(_element.ItemImage);
-            box.GetComponent<TooltipTrigger>().CustomTooltipMessage(_modification.GetModificationName() + " ■ " + _modification.GetModificationDescription());
-            _element.PanelButton.interactable = false;
-        }
+        ModificationBox.PopulateSmall(ModsGrid, _item);
     }
 }

@@ -93,7 +93,6 @@ public class MenuWindow : MonoBehaviour
     /// </summary>
     void ShowDetails(SaveBox _box, string[] _details)
     {
-        string[] _vigilanceLevels = { GameText.vigilanceOne, GameText.vigilanceTwo, GameText.vigilanceThree, GameText.vigilanceFour, GameText.vigilanceFive, GameText.vigilanceSix };
         int _portraitNumber = int.Parse(_details[7]);
 
         _box.SaveNameLabel.text = _details[0];
@@ -101,7 +100,7 @@ public class MenuWindow : MonoBehaviour
         _box.SaveGameDateLabel.text = _details[2];
         _box.GameDateLabel.text = _details[3];
         _box.ChipsLabel.text = GameText.chips + ": " + int.Parse(_details[4]).ToString("n0");
-        _box.InfamyLabel.text = GameText.vigilance + ": " + _vigilanceLevels[int.Parse(_details[5])];
+        _box.InfamyLabel.text = GameText.vigilance + ": " + Alertness.GetLevelName(int.Parse(_details[5]));
         _box.FearLabel.text = GameText.fear + ": " + _details[6];
 
         if (_details[8] == "True")

@@ -7,7 +7,6 @@
 [System.Serializable]
 public class Perk
 {
-    public int classNumber;
     public int perkNumber;
     /// <summary>
     /// Position in the class list, 0..15. The tier is the slot divided by 4.
@@ -26,9 +25,11 @@ public class Perk
     public int perkPointsRequired;
     public bool perkAcquired;
 
+    /// <summary>
+    /// The perk number tells the class too, so _classNumber is not kept.
+    /// </summary>
     public Perk(int _classNumber, int _perkNumber, int _perkSlot)
     {
-        classNumber = _classNumber;
         perkNumber = _perkNumber;
         perkSlot = _perkSlot;
 

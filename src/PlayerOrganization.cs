@@ -269,11 +269,30 @@ public class PlayerOrganization
     }
 
     /// <summary>
-    /// The starting recipes of a new game (Recipe.AddStartingRecipes).
+    /// The starting recipes: potato sack, wrapped armor, road shield, machete, pipe wrench and the
+    /// 1911, each list in item number order. The lists are filled anew, so a new game knows no
+    /// recipe learned in an earlier one.
     /// </summary>
     public void CreateInitialRecipes()
     {
-        Recipe.AddStartingRecipes();
+        Lists.HelmetRecipes.Clear();
+        Lists.ArmorRecipes.Clear();
+        Lists.ShieldRecipes.Clear();
+        Lists.WeaponRecipes.Clear();
+
+        AddRecipe(Lists.HelmetRecipes, 0, 0);
+        AddRecipe(Lists.ArmorRecipes, 4, 400);
+        AddRecipe(Lists.ShieldRecipes, 8, 800);
+        AddRecipe(Lists.WeaponRecipes, 10, 1000);
+        AddRecipe(Lists.WeaponRecipes, 12, 1200);
+        AddRecipe(Lists.WeaponRecipes, 14, 1400);
+    }
+
+    private void AddRecipe(List<Recipe> _list, int _category, int _number)
+    {
+        Recipe _recipe = new Recipe();
+        _recipe.InitializeRecipe(_category, _number, _number % 100);
+        _list.Add(_recipe);
     }
 
     /// <summary>

@@ -125,13 +125,11 @@ public class RaidersSubScreen : MonoBehaviour
     }
 
     /// <summary>
-    /// The row portraits show the wearable accessory (goggles, monocle...) a raider has on.
+    /// The row portraits show the wearable accessory (goggles, monocle...) a raider has on, so
+    /// they are rebuilt as for a helmet.
     /// </summary>
     public void UpdateAccessories()
     {
-        foreach (RosterBox _box in RosterBoxes)
-        {
-            _box.UnitPortrait.BuildPortrait(_box.UnitAssigned);
-        }
+        UpdateHelmets();
     }
 }

@@ -59,34 +59,6 @@ public class Recipe
     private const int armorShopBuilding = 20;
 
     /// <summary>
-    /// The starting recipes: potato sack, wrapped armor, road shield, machete, pipe wrench and
-    /// the 1911. PlayerOrganization.CreateInitialRecipes fills the recipe lists with these, so a
-    /// new game knows no recipe learned in an earlier one.
-    /// </summary>
-    public static void AddStartingRecipes()
-    {
-        Lists.HelmetRecipes.Clear();
-        Lists.ArmorRecipes.Clear();
-        Lists.ShieldRecipes.Clear();
-        Lists.WeaponRecipes.Clear();
-
-        AddRecipe(Lists.HelmetRecipes, 0, 0);
-        AddRecipe(Lists.ArmorRecipes, 4, 400);
-        AddRecipe(Lists.ShieldRecipes, 8, 800);
-        AddRecipe(Lists.WeaponRecipes, 10, 1000);
-        AddRecipe(Lists.WeaponRecipes, 12, 1200);
-        AddRecipe(Lists.WeaponRecipes, 14, 1400);
-        Lists.SortRecipesLists();
-    }
-
-    private static void AddRecipe(List<Recipe> _list, int _category, int _number)
-    {
-        Recipe _recipe = new Recipe();
-        _recipe.InitializeRecipe(_category, _number, _number % 100);
-        _list.Add(_recipe);
-    }
-
-    /// <summary>
     /// Takes the stats, actions and materials from the item the recipe makes. Shields show one
     /// armor value, so only their hit points vary with success.
     /// </summary>

@@ -22,7 +22,7 @@ public class Shield : Item
             case 801: SetStats(12, 1, 3, 1, 1, 350); break;
 
             //heavy shields
-            case 900: SetStats(20, 4, 8, 3, 2, 700); break;
+            case 900: SetStats(20, 4, 8, 3, 1, 700); break;
             case 901: SetStats(18, 3, 7, 2, 1, 700); break;
         }
 

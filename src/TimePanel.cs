@@ -4,7 +4,8 @@ using UnityEngine.UI;
 /// <summary>
 /// Scene singleton for the world clock and its pause. Windows that open from the map pause time
 /// first, and only when it is running. While a game runs and time is not paused, an hour of the
-/// world passes every secondsPerHour, and the fortifications under construction count it down.
+/// world passes every secondsPerHour: the fortifications under construction count it down, and the
+/// player's units heal.
 /// </summary>
 public class TimePanel : MonoBehaviour
 {
@@ -36,7 +37,7 @@ public class TimePanel : MonoBehaviour
 
     /// <summary>
     /// Each fortification under construction comes an hour closer; at 0 it is built and its
-    /// location may start the next one.
+    /// location may start the next one. Each injury and sickness of the player's units an hour shorter.
     /// </summary>
     void PassHour()
     {
@@ -66,6 +67,13 @@ public class TimePanel : MonoBehaviour
                     }
                 }
             }
+        }
+
+        // Injuries and sicknesses last hours, as the unit sheet shows them.
+        foreach (Unit _unit in Lists.PlayerUnits)
+        {
+            _unit.CountdownInjuryDuration();
+            _unit.CountdownSicknessDuration();
         }
     }
 

@@ -2297,7 +2297,7 @@ public class Unit {
     }
 
     /// <summary>
-    /// Ticks every sickness down one day and drops those that reach 0 or less. The recovery journal
+    /// Ticks every sickness down one hour and drops those that reach 0 or less. The recovery journal
     /// entry is only written when the last one ends.
     /// </summary>
     public void CountdownSicknessDuration() {

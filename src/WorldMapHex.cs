@@ -71,7 +71,7 @@ public class WorldMapHex : MonoBehaviour
     /// <summary>
     /// Builds the world from sharableSeed (an empty or short seed is completed with random digits
     /// and written back): terrain, roads, locations with their garrisons, special sites, loot and
-    /// encounters, and the player's party at the hideout.
+    /// encounters, the player's party at the hideout, and the helmet markets.
     /// </summary>
     public void CreateNewMap()
     {
@@ -91,6 +91,7 @@ public class WorldMapHex : MonoBehaviour
         PlaceSpecialSites();
         PlaceLoot();
         PlacePlayerParty();
+        StockMarkets();
     }
 
     void ClearMap()
@@ -457,6 +458,34 @@ public class WorldMapHex : MonoBehaviour
             _raider.location = GameText.party;
             Lists.PlayerUnits.Add(_raider);
             _party.UnitsAttached.Add(_raider);
+        }
+    }
+
+    /// <summary>
+    /// Each citadel, industry and settlement (the locations whose window, once captured, has a
+    /// helmet market) starts with a few helmets for sale, of the kinds the wasteland's units wear,
+    /// and the chips it pays for the player's.
+    /// </summary>
+    void StockMarkets()
+    {
+        List<Location> _markets = new List<Location>(Lists.CitadelList);
+        _markets.AddRange(Lists.IndustryList);
+        _markets.AddRange(Lists.SettlementList);
+
+        int[] _firstNumber = { 0, 100, 200, 300 };
+        int[] _numbers = { 11, 11, 6, 4 };
+
+        foreach (Location _location in _markets)
+        {
+            _location.inventoryChips = Random.Range(500, 1501);
+
+            for (int i = Random.Range(3, 6); i > 0; i--)
+            {
+                int _category = Random.Range(0, 4);
+                Helmet _helmet = new Helmet();
+                _helmet.InitializeItem(_category, _firstNumber[_category] + Random.Range(0, _numbers[_category]), false);
+                _location.HelmetsForSale.Add(_helmet);
+            }
         }
     }
 

@@ -47,8 +47,6 @@ namespace UnityEngine
             public float repeat;
         }
 
-        public static float time { get { return (float)clock; } }
-
         // ---------------------------------------------------------------- the scene's description
 
         /// <summary>Each widget of type (or derived from) <paramref name="widget"/> comes with a <paramref name="companion"/>.</summary>
@@ -146,10 +144,7 @@ namespace UnityEngine
                         invocations.Remove(inv);
                         break;
                     }
-                    if (inv.repeat < 0f)
-                        invocations.Remove(inv);
-                    else
-                        inv.due += Math.Max(inv.repeat, frameTime);
+                    inv.due += Math.Max(inv.repeat, frameTime);
                     Invoke(inv.owner, inv.method);
                 }
             }
@@ -326,8 +321,6 @@ namespace UnityEngine
                 throw new MissingMethodException(owner.GetType().Name, methodName);
             invocations.Add(new Invocation { owner = owner, method = method, due = clock + delay, repeat = repeat });
         }
-
-        internal static void CancelInvoke(MonoBehaviour owner) { invocations.RemoveAll(i => i.owner == (object)owner); }
 
         private static void Invoke(Component target, MethodInfo method)
         {

@@ -7,24 +7,13 @@ namespace UnityEngine.Events
 
     public delegate void UnityAction<T0>(T0 arg0);
 
-    public abstract class UnityEventBase
-    {
-        public abstract void RemoveAllListeners();
-
-        public abstract int GetListenerCount();
-    }
-
-    public class UnityEvent : UnityEventBase
+    public class UnityEvent
     {
         private readonly List<UnityAction> listeners = new List<UnityAction>();
 
         public void AddListener(UnityAction call) { listeners.Add(call); }
 
-        public void RemoveListener(UnityAction call) { listeners.Remove(call); }
-
-        public override void RemoveAllListeners() { listeners.Clear(); }
-
-        public override int GetListenerCount() { return listeners.Count; }
+        public void RemoveAllListeners() { listeners.Clear(); }
 
         public void Invoke()
         {
@@ -33,17 +22,11 @@ namespace UnityEngine.Events
         }
     }
 
-    public class UnityEvent<T0> : UnityEventBase
+    public class UnityEvent<T0>
     {
         private readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
 
         public void AddListener(UnityAction<T0> call) { listeners.Add(call); }
-
-        public void RemoveListener(UnityAction<T0> call) { listeners.Remove(call); }
-
-        public override void RemoveAllListeners() { listeners.Clear(); }
-
-        public override int GetListenerCount() { return listeners.Count; }
 
         public void Invoke(T0 arg0)
         {

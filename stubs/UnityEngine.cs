@@ -40,17 +40,9 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Instantiate(original, null); }
 
-        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Engine.Instantiate(original, parent); }
-
         public static void Destroy(Object obj) { Engine.Destroy(obj); }
 
         public static Object[] FindObjectsOfType(Type type) { return Engine.FindObjectsOfType(type); }
-
-        public static T FindObjectOfType<T>() where T : Object
-        {
-            Object[] found = Engine.FindObjectsOfType(typeof(T));
-            return found.Length > 0 ? (T)found[0] : null;
-        }
     }
 
     public class GameObject : Object
@@ -58,8 +50,6 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         internal bool isTemplate;
         private bool active = true;
-
-        public GameObject() : this("GameObject") { }
 
         public GameObject(string name)
         {
@@ -145,8 +135,6 @@ namespace UnityEngine
 
         public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
 
-        public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
-
         /// <summary>Copies the state that Unity would serialize into a clone (the stand-in's own components).</summary>
         internal virtual void CopyState(Component from) { }
     }
@@ -174,8 +162,6 @@ namespace UnityEngine
 
         public Transform GetChild(int index) { return children[index]; }
 
-        public void SetParent(Transform newParent) { SetParent(newParent, true); }
-
         public void SetParent(Transform newParent, bool worldPositionStays)
         {
             Vector3 world = position;
@@ -186,14 +172,6 @@ namespace UnityEngine
                 newParent.children.Add(this);
             if (worldPositionStays)
                 position = world;
-        }
-
-        public void SetAsLastSibling()
-        {
-            if (parentTransform == null)
-                return;
-            parentTransform.children.Remove(this);
-            parentTransform.children.Add(this);
         }
 
         // The stand-in has no rotation or scale: directions are the same in world and local space.
@@ -208,8 +186,6 @@ namespace UnityEngine
     {
         public bool enabled { get; set; } = true;
 
-        public bool isActiveAndEnabled { get { return enabled && gameObject.activeInHierarchy; } }
-
         internal override void CopyState(Component from) { enabled = ((Behaviour)from).enabled; }
     }
 
@@ -217,15 +193,9 @@ namespace UnityEngine
     {
         public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
 
-        public void StopCoroutine(Coroutine routine) { Engine.StopCoroutine(routine); }
-
         public void StopAllCoroutines() { Engine.StopAllCoroutines(this); }
 
-        public void Invoke(string methodName, float time) { Engine.InvokeRepeating(this, methodName, time, -1f); }
-
         public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.InvokeRepeating(this, methodName, time, repeatRate); }
-
-        public void CancelInvoke() { Engine.CancelInvoke(this); }
     }
 
     public sealed class Coroutine
@@ -245,8 +215,6 @@ namespace UnityEngine
 
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
-
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
 
     public class Sprite : Object
     {
@@ -327,10 +295,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { Console.Error.WriteLine(message); }
-
-        public static void LogWarning(object message) { Console.Error.WriteLine(message); }
-
-        public static void LogError(object message) { Console.Error.WriteLine(message); }
     }
 
     public static class Application
@@ -338,24 +302,16 @@ namespace UnityEngine
         /// <summary>Where saves go; a test or the host may point it elsewhere.</summary>
         public static string persistentDataPath { get; set; } =
             System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Raiders");
-
-        public static void Quit() { }
     }
 
     public static class Time
     {
-        public static float time { get { return Engine.time; } }
-
         public static float deltaTime { get { return Engine.frameTime; } }
     }
 
     public enum KeyCode
     {
-        None = 0,
-        Escape = 27,
-        Space = 32,
         Alpha1 = 49, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
         RightShift = 303,
         LeftShift = 304,
     }
@@ -401,18 +357,11 @@ namespace UnityEngine
 
         /// <summary>From min up to, not including, max (min when max is not above it).</summary>
         public static int Range(int min, int max) { return max <= min ? min : generator.Next(min, max); }
-
-        /// <summary>From min up to and including max.</summary>
-        public static float Range(float min, float max) { return min + (float)generator.NextDouble() * (max - min); }
-
-        public static float value { get { return (float)generator.NextDouble(); } }
     }
 
     public static class Mathf
     {
         public const float Rad2Deg = 57.29578f;
-        public const float Deg2Rad = 0.017453292f;
-        public const float PI = 3.14159274f;
 
         public static int Clamp(int value, int min, int max) { return value < min ? min : value > max ? max : value; }
 
@@ -422,29 +371,13 @@ namespace UnityEngine
 
         public static int Abs(int value) { return Math.Abs(value); }
 
-        public static float Abs(float value) { return Math.Abs(value); }
-
         public static int Min(int a, int b) { return Math.Min(a, b); }
-
-        public static float Min(float a, float b) { return Math.Min(a, b); }
 
         public static int Max(int a, int b) { return Math.Max(a, b); }
 
-        public static float Max(float a, float b) { return Math.Max(a, b); }
-
         public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
 
-        public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
-
-        public static float Round(float f) { return (float)Math.Round(f, MidpointRounding.ToEven); }
-
         public static int RoundToInt(float f) { return (int)Math.Round(f, MidpointRounding.ToEven); }
-
-        public static int FloorToInt(float f) { return (int)Math.Floor(f); }
-
-        public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
-
-        public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
     }
 
     public struct Vector2
@@ -498,20 +431,9 @@ namespace UnityEngine
             this.z = z;
         }
 
-        public Vector3(float x, float y) : this(x, y, 0f) { }
-
         public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
 
         public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
-
-        public Vector3 normalized
-        {
-            get
-            {
-                float m = magnitude;
-                return m > 0f ? this / m : zero;
-            }
-        }
 
         public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
 
@@ -561,12 +483,7 @@ namespace UnityEngine
         public Color(float r, float g, float b) : this(r, g, b, 1f) { }
 
         public static Color white { get { return new Color(1f, 1f, 1f); } }
-        public static Color black { get { return new Color(0f, 0f, 0f); } }
         public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f); } }
-        public static Color red { get { return new Color(1f, 0f, 0f); } }
-        public static Color green { get { return new Color(0f, 1f, 0f); } }
-        public static Color yellow { get { return new Color(1f, 0.92156863f, 0.015686275f); } }
-        public static Color clear { get { return new Color(0f, 0f, 0f, 0f); } }
 
         public override string ToString() { return "RGBA(" + r + ", " + g + ", " + b + ", " + a + ")"; }
     }

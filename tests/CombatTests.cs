@@ -98,9 +98,7 @@ public class CombatTests
         }
         Lists.PlayerBaseList[0].inventoryAmmo = 200;
         NPCParty enemy = EnemyParty(0, 0, 0);
-        LocationDefense briefing = new GameObject("Location Defense").AddComponent<LocationDefense>();
-        briefing.Open(town, enemy, false);
-
+        ((LocationDefense)Scene.Find("LocationDefense")).Open(town, enemy, false);
         Program.Run("call LocationDefense.Defend");
         Assert.Equal(15, Combat.combatType);
         Assert.Equal("", Program.Run("click CombatUI.AutoResolveToggle"));
@@ -330,6 +328,24 @@ public class CombatTests
         }
         Program.Run("click CombatUI.EndCombatButton");
         Assert.Empty(Combat.LootedEquipment);
+    }
+
+    /// <summary>A raid on a hideout with nobody in its garrison: the briefing still asks for the
+    /// fight, and Defend loses it at once.</summary>
+    [Fact]
+    public void DefendingAnEmptyGarrisonIsLostAtOnce()
+    {
+        NewGame.Start();
+        Assert.Empty(Lists.PlayerBaseList[0].UnitsAttached);
+        BanditBaseWindow.instance.Open(Lists.PlayerBaseList[0], null, EnemyParty(0, 0));
+        Assert.Contains("NoneLabel: " + GameText.none, Program.Run("show BanditBaseWindow"));
+
+        Assert.Equal("", Program.Run("call BaseCombatScreen.Defend"));
+        Assert.True(Combat.combatOver);
+        Assert.False(Combat.humanWon);
+        Assert.Contains("ResultLabel: " + GameText.defeat, Program.Run("show CombatUI"));
+        Assert.Equal("", Program.Run("click CombatUI.EndCombatButton"));
+        Assert.Contains("(CombatUI is hidden)", Program.Run("show CombatUI"));
     }
 
     [Fact]

@@ -318,17 +318,39 @@ public class CraftingTests
     }
 
     /// <summary>A new game whose first settlement is captured (as a won battle leaves it) and sells
-    /// a pith helmet (cost 400), with its helmet market open.</summary>
+    /// only the given helmet, with no chips of its own, with its helmet market open.</summary>
     static Settlement OpenMarket(Helmet _forSale)
     {
         NewGame.Start();
         Settlement town = Lists.SettlementList[0];
         town.isCaptured = true;
+        town.HelmetsForSale.Clear();
         town.HelmetsForSale.Add(_forSale);
+        town.inventoryChips = 0;
         Vector2 tile = WorldMapHex.instance.GetTileCoords(town.GetComponent<Tile>());
         Program.Run("rightclick " + (int)tile.x + " " + (int)tile.y);
         Program.Run("call LocationScreen.OpenHelmetWindow");
         return town;
+    }
+
+    /// <summary>The map stocks the markets that LocationScreen opens; a captured one sells.</summary>
+    [Fact]
+    public void ANewMapStocksTheHelmetMarketsOfTheLocations()
+    {
+        NewGame.Start();
+        foreach (Location market in Lists.CitadelList.Cast<Location>().Concat(Lists.IndustryList).Concat(Lists.SettlementList))
+            Assert.True(market.HelmetsForSale.Count >= 3 && market.inventoryChips > 0);
+        Industry works = Lists.IndustryList[0];
+        works.isCaptured = true;
+        Helmet first = works.HelmetsForSale[0];
+        Organization.chips = 5000;
+        Vector2 tile = WorldMapHex.instance.GetTileCoords(works.GetComponent<Tile>());
+        Program.Run("rightclick " + (int)tile.x + " " + (int)tile.y);
+        Program.Run("call LocationScreen.OpenHelmetWindow");
+        Assert.Contains("Label: " + first.GetName(), Program.Run("show HelmetWindow"));
+
+        Program.Run("click HelmetWindow.InventoryGrid/0.BuyButton");
+        Assert.Contains(first, Organization.OrganizationHelmets);
     }
 
     [Fact]

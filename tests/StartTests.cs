@@ -376,6 +376,26 @@ public class StartTests
         Assert.False(home.fortificationIsBeingBuilt);
     }
 
+    [Fact]
+    public void AnInjuryHealsAsTheWorldsHoursPassWithTimeRunning()
+    {
+        NewGame.Start();
+        Unit raider = Lists.PlayerUnits[1];
+        raider.SelectInjury(0);
+        Injury injury = raider.InjuryList[0];
+        injury.injuryDuration = 5;
+        Assert.False(TimePanel.instance.timePaused);
+
+        // An hour every 10 frames.
+        Program.Run("tick 25");
+        Assert.InRange(injury.injuryDuration, 2, 4);
+        Assert.True(raider.isInjured);
+
+        Program.Run("tick 40");
+        Assert.False(raider.isInjured);
+        Assert.Empty(raider.InjuryList);
+    }
+
     // ------------------------------------------------------------------ helpers
 
     private const string RowPath = "TextGrid/SideBarPrefabParty(Clone)/";

@@ -136,6 +136,12 @@ public class UnitTests
         _leader = new Leader();
         _leader.InitializeLeaderRegulator();
         Assert.Equal((_boost, 402), (_leader.experiencePoints, Kit(_leader).Item2));
+
+        // Under the heaviest kit a kind is given, the lowest stamina roll (4) keeps 1.
+        List<Unit> _made = new List<Unit>();
+        for (int i = 0; i < 600; i++)
+            GenerateAsset.instance.GenerateMilitaryUnit(i % 15, _made);
+        Assert.DoesNotContain(_made, u => { u.stamina = 4; return u.GetStamina() < 1; });
     }
 
     [Fact]
