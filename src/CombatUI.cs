@@ -220,8 +220,6 @@ public class CombatUI : MonoBehaviour
         AssignToRows(_playerUnits);
         AssignToRows(_enemyUnits);
 
-        MusicSounds.instance.PlayCombatMusic();
-
         Combat.BuildFightLists(_playerUnits, _enemyUnits);
         // The fighters are on the field before StartCombat, so its first messages (reloads,
         // start-of-battle perks) find them.

@@ -23,8 +23,7 @@ public class GameOverScreen : MonoBehaviour
     }
 
     /// <summary>
-    /// _reason: 0 the leader retired, 1 the leader died, 2 no party is left and none can be made,
-    /// 3 the organization won.
+    /// _reason: 0 the leader retired, 1 the leader died.
     /// </summary>
     public void Open(int _reason)
     {
@@ -41,13 +40,6 @@ public class GameOverScreen : MonoBehaviour
             case 1:
                 ResultLabel.text = GameText.youHaveDied;
                 DescriptionLabel.text = GameText.youHaveDiedLong;
-                break;
-            case 2:
-                ResultLabel.text = GameText.youHaveFailed;
-                DescriptionLabel.text = GameText.youHaveNoMorePartyLong;
-                break;
-            case 3:
-                ResultLabel.text = GameText.youHaveSucceeded;
                 break;
         }
 

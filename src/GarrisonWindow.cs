@@ -265,12 +265,13 @@ public class GarrisonWindow : MonoBehaviour
 		_unit.isInParty = false;
 		_unit.isInGarrison = true;
 		_unit.location = SelectedLocation.locationName;
-		// The unit is added to the garrison but is not removed from the party list here.
+		// Lists.RefreshUnitsList drops it from the party.
 		SelectedLocation.UnitsAttached.Add(_unit);
 		Lists.RefreshUnitsList();
 
 		GameSounds.instance.PlaySmallButton();
 
+		LocationScreen.instance.BuildOwnedList();
 		// Reopening rebuilds both grids and rechecks both capacity limits so the close buttons
 		// match the new counts.
 		Open(SelectedLocation, SelectedPlayerParty, mouseClick);
@@ -282,9 +283,6 @@ public class GarrisonWindow : MonoBehaviour
 		_unit.isInParty = true;
 		_unit.isInGarrison = false;
 		_unit.location = GameText.party;
-		// Adding a unit to the party sets isInParty before the RemoveAll below, which relies on
-		// that flag to drop it from the garrison; moving the RemoveAll above the flag change would
-		// leave the unit in both lists.
 		SelectedPlayerParty.UnitsAttached.Add(_unit);
 		Lists.RefreshUnitsList();
 
@@ -293,6 +291,7 @@ public class GarrisonWindow : MonoBehaviour
 
 		GameSounds.instance.PlaySmallButton();
 
+		LocationScreen.instance.BuildOwnedList();
 		Open(SelectedLocation, SelectedPlayerParty, mouseClick);
 	}
 

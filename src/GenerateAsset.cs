@@ -34,9 +34,8 @@ public class GenerateAsset : MonoBehaviour
     /// <summary>
     /// Adds one hostile unit of the given kind to the list. The ids follow the unit kinds of
     /// Unit.GenerateStats where a class exists (0 militia, 1 mercenary, 2 regulator, 3 raider, 4
-    /// raider leader, 5 slaver, 7 soldier, 8 cultist, 9 renegade) and the animals' stat templates
-    /// (20 hippo, 21 dog, 22 boar); the other kinds take 11 guard, 12 human shield, 13 soldier
-    /// leader, 14 regulator leader and 15 savage. Any other id adds nothing.
+    /// raider leader, 5 slaver, 7 soldier, 9 renegade) and the animals' stat templates (20 hippo);
+    /// the other kinds take 11 guard, 13 soldier leader and 15 savage. Any other id adds nothing.
     /// </summary>
     public void GenerateMilitaryUnit(int _id, List<Unit> _list)
     {
@@ -69,17 +68,11 @@ public class GenerateAsset : MonoBehaviour
             case 7:
                 _unit = new Soldier();
                 break;
-            case 8:
-                _unit = new Cultist();
-                break;
             case 9:
                 _unit = new Renegade();
                 break;
             case 11:
                 _unit = new Guard();
-                break;
-            case 12:
-                _unit = new HumanShield();
                 break;
             case 13:
                 {
@@ -88,24 +81,11 @@ public class GenerateAsset : MonoBehaviour
                     _unit = _leader;
                 }
                 break;
-            case 14:
-                {
-                    Leader _leader = new Leader();
-                    _leader.InitializeLeaderRegulator();
-                    _unit = _leader;
-                }
-                break;
             case 15:
                 _unit = new Savage(false);
                 break;
             case 20:
                 _unit = new Hippo();
-                break;
-            case 21:
-                _unit = new Dog();
-                break;
-            case 22:
-                _unit = new Boar();
                 break;
             default:
                 return;

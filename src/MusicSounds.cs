@@ -2,8 +2,7 @@ using System.Collections;
 using UnityEngine;
 
 /// <summary>
-/// Scene singleton for the music: the battle theme loops on MusicSource while a fight lasts and
-/// fades out when it is over.
+/// Scene singleton for the music on MusicSource, which fades out when a fight is over.
 /// </summary>
 public class MusicSounds : MonoBehaviour
 {
@@ -11,9 +10,6 @@ public class MusicSounds : MonoBehaviour
 
     [Header("Source")]
     public AudioSource MusicSource;
-
-    [Header("Music")]
-    public AudioClip CombatMusic;
 
     private float fullVolume;
 
@@ -25,14 +21,6 @@ public class MusicSounds : MonoBehaviour
             Destroy(gameObject);
 
         fullVolume = MusicSource.volume;
-    }
-
-    public void PlayCombatMusic()
-    {
-        MusicSource.volume = fullVolume;
-        MusicSource.clip = CombatMusic;
-        MusicSource.loop = true;
-        MusicSource.Play();
     }
 
     public void FadeOutMusic(float _seconds)

@@ -11,8 +11,6 @@ public class PartyMovement : MonoBehaviour
 {
     // World units per second on a tile of movementSpeed 1; a tile is WorldMapHex.tileWidth wide.
     const float baseSpeed = 256f;
-    // Bonus for a party whose every member rides.
-    const float mountedSpeedBonus = 1.5f;
     // Distance, in world units, at which a player party uncovers locations and parties.
     const float sightRange = 640f;
 
@@ -39,8 +37,6 @@ public class PartyMovement : MonoBehaviour
 
     IEnumerator MoveTo(Tile _tile, Party _targetParty)
     {
-        Party _party = GetComponent<Party>();
-
         while (true)
         {
             Tile _start = WorldMapHex.instance.GetTileAtPosition(transform.position);
@@ -56,23 +52,18 @@ public class PartyMovement : MonoBehaviour
             if (_path.Count == 0)
             {
                 // Already there, or no way through: end on the centre of the current tile.
-                yield return StepTo(_start, _party);
+                yield return StepTo(_start);
                 yield break;
             }
 
-            yield return StepTo(_path[0], _party);
+            yield return StepTo(_path[0]);
         }
     }
 
-    IEnumerator StepTo(Tile _next, Party _party)
+    IEnumerator StepTo(Tile _next)
     {
         Vector3 _target = _next.transform.position;
         float _speed = baseSpeed * _next.movementSpeed;
-
-        if (_party.CheckAllPartyMounted())
-        {
-            _speed *= mountedSpeedBonus;
-        }
 
         while (transform.position != _target)
         {

@@ -1879,8 +1879,8 @@ public class ResourcesScreen : MonoBehaviour
 
         resourceAmountAdded = 0;
 
-        // Sell-all logs a single entry under the produce label for the whole batch, with no bonus
-        // added. Single sales log under the resource's own name instead.
+        // Sell-all logs a single entry under the produce label for the whole batch. Single sales
+        // log under the resource's own name instead.
         News.AddTransactions(1, chipAmountSold, GameText.produce);
 
         // As with a single sale, every sell-all triggers the achievement.

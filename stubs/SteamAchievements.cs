@@ -1,14 +1,10 @@
-// Stand-in for the Steam achievements service: it records each achievement that the game
-// activates, in order, instead of reporting it to Steam.
-using System.Collections.Generic;
+// Stand-in for the Steam achievements service: it takes each achievement that the game activates
+// and reports it nowhere.
 using UnityEngine;
 
 public class SteamAchievements : MonoBehaviour
 {
     public static SteamAchievements instance;
-
-    /// <summary>Every achievement activated so far, in order.</summary>
-    public List<string> Activated = new List<string>();
 
     void Awake()
     {
@@ -20,6 +16,5 @@ public class SteamAchievements : MonoBehaviour
 
     public void ActivateAchievement(string _name)
     {
-        Activated.Add(_name);
     }
 }

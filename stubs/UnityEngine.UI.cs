@@ -30,13 +30,10 @@ namespace UnityEngine.UI
     {
         public Sprite sprite { get; set; }
 
-        public float fillAmount { get; set; } = 1f;
-
         internal override void CopyState(Component from)
         {
             base.CopyState(from);
             sprite = ((Image)from).sprite;
-            fillAmount = ((Image)from).fillAmount;
         }
     }
 

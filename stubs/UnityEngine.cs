@@ -248,14 +248,11 @@ namespace UnityEngine
 
     public class Camera : Behaviour { }
 
-    /// <summary>Plays nothing: it records the last clip asked for.</summary>
+    /// <summary>Plays nothing.</summary>
     public class Animation : Behaviour
     {
-        public string lastPlayed;
-
         public bool Play(string animation)
         {
-            lastPlayed = animation;
             return true;
         }
     }

@@ -191,9 +191,12 @@ public class BaseTests
         Program.Run("call BanditBaseWindow.OpenFortifyScreen");
         Program.Run("click BanditBaseWindow.FortifyScreen.FortificationGrid/0.ButtonRegular");
         Program.Run("call BanditBaseWindow.Close");
+        Fortification _ditch = Hideout.FortificationsAvailable[0];
+        // The window paused time: no hour passes until it runs again.
+        Program.Run("tick 30");
+        Assert.Equal(12, _ditch.fortificationBuildTimeHoursCountdown);
         Program.Run("call TimePanel.PauseTime false");
 
-        Fortification _ditch = Hideout.FortificationsAvailable[0];
         for (int i = 0; i < 5000 && !_ditch.fortificationIsBuilt; i++)
         {
             Program.Run("tick");
@@ -277,7 +280,10 @@ public class BaseTests
 
         Assert.Equal("", Program.Run("click LocationScreen.GarrisonWindow.PartyUnitsGrid/1.UnitButton"));
         int _capacity = Raiders.PlayerOperation.CalculateGarrisonCapacity(false);
-        Assert.Contains("BaseLabel: " + _settlement.locationName + "(1/" + _capacity + ")", Program.Run("show LocationScreen"));
+        string _shown = Program.Run("show LocationScreen");
+        Assert.Contains("BaseLabel: " + _settlement.locationName + "(1/" + _capacity + ")", _shown);
+        // The captured locations' list counts the garrison anew.
+        Assert.Contains("BottomLabel: " + GameText.garrison + " (1)", _shown);
         Assert.Equal(new[] { _unit }, _settlement.UnitsAttached);
         Assert.Equal(_settlement.locationName, _unit.location);
         Assert.DoesNotContain(_unit, PlayerParty.UnitsAttached);

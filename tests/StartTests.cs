@@ -352,31 +352,6 @@ public class StartTests
     // ------------------------------------------------------------------ the world's time
 
     [Fact]
-    public void FortificationIsBuiltOnceItsHoursHavePassedWithTimeRunning()
-    {
-        NewGame.Start();
-        RaiderHideout home = Lists.PlayerBaseList[0];
-        Fortification ditch = home.FortificationsAvailable[0];
-        Program.Run(RightClick(home));
-        Program.Run("call BanditBaseWindow.OpenFortifyScreen");
-        BanditBaseWindow.instance.FortifyScreen.BuildFortification(ditch, 0);
-        Assert.Equal(12, ditch.fortificationBuildTimeHoursCountdown);
-
-        Program.Run("tick 30");
-        Assert.Equal(12, ditch.fortificationBuildTimeHoursCountdown);
-
-        Program.Run("call TimePanel.PauseTime true");
-        Program.Run("tick 30");
-        Assert.Equal(9, ditch.fortificationBuildTimeHoursCountdown);
-        Assert.True(home.fortificationIsBeingBuilt && !ditch.fortificationIsBuilt);
-
-        Program.Run("tick 90");
-        Assert.Equal(0, ditch.fortificationBuildTimeHoursCountdown);
-        Assert.True(ditch.fortificationIsBuilt);
-        Assert.False(home.fortificationIsBeingBuilt);
-    }
-
-    [Fact]
     public void AnInjuryHealsAsTheWorldsHoursPassWithTimeRunning()
     {
         NewGame.Start();

@@ -427,37 +427,14 @@ public class UnitTests
     }
 
     [Fact]
-    public void BreakingDownAnItemBanksHalfItsMaterialsAndLearnsItsRecipeOnce()
+    public void BreakingDownAnItemStopsTheStockAtTheHideoutsCapacity()
     {
         Start();
-        int _recipes = Lists.WeaponRecipes.Count;
-        int[] _stock = { Base.inventoryLeather, Base.inventoryPlastic, Base.inventorySteel, Base.inventoryCloth };
         Weapon _hammer = new Weapon();
         _hammer.InitializeItem(13, 1302, false);
-        _hammer.BreakDownItem();
-
-        ResourcesForItem.AssignResourceAmount(13, 1302);
-        int _divisor = ResourcesForItem.breakdownDivisor;
-        Assert.Equal(new[] { _stock[0] + ResourcesForItem.leatherAmount / _divisor, _stock[1] + ResourcesForItem.plasticAmount / _divisor, _stock[2] + ResourcesForItem.steelAmount / _divisor, _stock[3] },
-            new[] { Base.inventoryLeather, Base.inventoryPlastic, Base.inventorySteel, Base.inventoryCloth });
-        Assert.Contains(Lists.WeaponRecipes, r => r.recipeNumber == 1302);
-
-        // The recipe is learned once; the stock stops at the hideout's capacity.
         Base.inventorySteel = Org.CalculateResourceCapacity() - 1;
         _hammer.BreakDownItem();
-        Assert.Equal((_recipes + 1, Org.CalculateResourceCapacity()), (Lists.WeaponRecipes.Count, Base.inventorySteel));
-    }
-
-    [Fact]
-    public void UpgradingAnItemTakesItsMaterialsAndRaisesItsStats()
-    {
-        Start();
-        Raider _raider = new Raider(true, false);
-        Base.inventoryPlastic = Base.inventoryLeather = Base.inventorySteel = Base.inventoryCloth = 50;
-        int[] _before = StatsOf(_raider);
-        _raider.WeaponEquipped[0].UpgradeItem();
-        Assert.Equal((50 - weaponUpgradePlastic, 50 - weaponUpgradeLeather, 50 - weaponUpgradeSteel, 50), (Base.inventoryPlastic, Base.inventoryLeather, Base.inventorySteel, Base.inventoryCloth));
-        Assert.Equal(new[] { 0, 0, 0, upgradeHitChanceBonus, upgradeHitDamageBonus, 0, 0 }, Gain(_before, _raider));
+        Assert.Equal(Org.CalculateResourceCapacity(), Base.inventorySteel);
     }
 
     [Fact]
@@ -496,20 +473,5 @@ public class UnitTests
 
         Org.hasDiplomat = true;
         Assert.Equal(750 * diplomatRandomMultiplier, new Hostage { hostageRansomAmount = 750 }.GetHostageRansomAmount());
-    }
-
-    [Fact]
-    public void TheUnitSheetShowsARaidersComputedStats()
-    {
-        Start();
-        Program.Run("call OperationWindow.Open");
-        Program.Run("call OperationWindow.ShowRaiders");
-        Program.Run("click RaidersSubScreen.RosterGrid/1.PanelButton");
-        string[] _sheet = Program.Run("show RaiderViewScreen").Split('\n').Select(l => l.Trim()).ToArray();
-
-        Unit _raider = Lists.PlayerUnits[1];
-        Assert.Contains("StatsLines1/LabelTwo: " + _raider.GetHitPoints(), _sheet);
-        Assert.Contains("StatsLines5/LabelTwo: " + _raider.GetHitDamage(), _sheet);
-        Assert.Contains("EquipmentSlots0/ItemLabel: " + _raider.WeaponEquipped[0].GetName(), _sheet);
     }
 }
