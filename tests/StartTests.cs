@@ -52,6 +52,31 @@ public class StartTests
         Assert.Single(Lists.PlayerPartyList);
     }
 
+    [Fact]
+    public void NewGameTakesATenDigitSeedAndTheSettingsAndClosesTheScreen()
+    {
+        Scene.Load();
+        Raiders.instance.GameReset();
+        foreach (string seed in new[] { "12345", "123456789a" })
+        {
+            Program.Run("type StartScreen.MapSeedInput " + seed);
+            Assert.Equal("", Program.Run("click StartScreen.NewGameButton"));
+            Assert.Contains("SeedResultLabel: Seed must be 10 numbers long.", Program.Run("show StartScreen"));
+            Assert.False(Raiders.MiscGameData.gameStarted);
+        }
+
+        Program.Run("type StartScreen.MapSeedInput 1234567890");
+        Program.Run("click StartScreen.EquipOnStartToggle");
+        Program.Run("click StartScreen.ShowTutorialsToggle");
+        Assert.Equal("", Program.Run("click StartScreen.NewGameButton"));
+
+        MiscData settings = Raiders.MiscGameData;
+        Assert.True(settings.gameStarted && settings.equipOnStart && settings.successionAllowed);
+        Assert.False(settings.showTutorials || settings.improvedRaiders);
+        Assert.Equal("1234567890", WorldMapHex.instance.sharableSeed);
+        Assert.False(StartScreen.instance.gameObject.activeSelf);
+    }
+
     // ------------------------------------------------------------------ world map
 
     [Fact]
