@@ -10,6 +10,7 @@ public class RightBarBox : MonoBehaviour
     [Header("Labels")]
     public Text TextLabel;
     public Text BottomLabel;
+    public Text ScavengeLabel;
 
     [Header("Icons")]
     public Image Portrait;
@@ -19,6 +20,12 @@ public class RightBarBox : MonoBehaviour
 
     [Header("Buttons")]
     public Button ClickButton;
+    public Button ScavengeButton;       //Shown on the player's party rows only
+
+    void Awake()
+    {
+        ScavengeButton.gameObject.SetActive(false);
+    }
 
     /// <summary>
     /// Keeps the captive icon only for a party that carries a hostage or a tradesman.

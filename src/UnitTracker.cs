@@ -426,6 +426,15 @@ public class UnitTracker : MonoBehaviour
             // rebuild.
             script.ClickButton.onClick.AddListener(() => { FocusCameraOnParty(_party); });
             script.CaptivePortrait.gameObject.SetActive(false);
+
+            // Scavenges the tile under the party (nothing while no map is made). The rows are rebuilt
+            // at once, so the button greys.
+            bool _empty = WorldMapHex.instance.TileGrid == null || WorldMapHex.instance.GetTileAtPosition(_party.transform.position).CheckIfEmpty();
+            script.ScavengeLabel.text = GameText.scavenge;
+            script.ScavengeButton.gameObject.SetActive(true);
+            script.ScavengeButton.interactable = !_empty;
+            script.ScavengeButton.GetComponent<TooltipTrigger>().CustomTooltipMessage(_empty ? GameText.nothingMoreToScavenge : GameText.itemsToScavenge);
+            script.ScavengeButton.onClick.AddListener(() => { _party.ScavengeTile(); Populate(); });
         }
 
         //Caravan

@@ -222,6 +222,27 @@ public class StartTests
     }
 
     [Fact]
+    public void ScavengeButtonOnThePartysRowTakesTheTileThenGreys()
+    {
+        NewGame.Start();
+        Tile site = Lists.SpecialTileSideBar[0];
+        RaiderHideout home = Lists.PlayerBaseList[0];
+        int wood = home.inventoryWood + site.inventoryWood;
+        Lists.PlayerPartyList[0].transform.position = site.transform.position;
+        Program.Run("tick 16");
+        string Tooltip() => UnitTracker.instance.TextGrid.transform.GetChild(0).GetComponent<RightBarBox>().ScavengeButton.GetComponent<TooltipTrigger>().GetTooltipText();
+        Assert.Contains("ScavengeLabel: Scavenge", Program.Run("show UnitTracker"));
+        Assert.Equal(GameText.itemsToScavenge, Tooltip());
+
+        Assert.Equal("", Program.Run("click UnitTracker.TextGrid/0.ScavengeButton"));
+
+        Assert.Equal(wood, home.inventoryWood);
+        Assert.True(site.CheckIfEmpty());
+        Assert.Equal(GameText.nothingMoreToScavenge, Tooltip());
+        Assert.Contains("cannot be clicked now", Program.Run("click UnitTracker.TextGrid/0.ScavengeButton"));
+    }
+
+    [Fact]
     public void RightClickOnTheHideoutOpensItsWindowWithThePartyWhenNear()
     {
         NewGame.Start();
