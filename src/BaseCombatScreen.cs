@@ -70,6 +70,7 @@ public class BaseCombatScreen : MonoBehaviour
             this.EnemyUnits.text = GameText.garrison + ":\n";
             this.PopulateGrid(this.EnemyGrid, this.SelectedRaiderBase.UnitsAttached, 1);
             this.AttackButton.gameObject.SetActive(true);
+            this.DefendButton.gameObject.SetActive(false);
             ToggleButtons.ShowButton(CloseButton);
         }
         else 
@@ -81,6 +82,7 @@ public class BaseCombatScreen : MonoBehaviour
             this.EnemyUnits.text = GameText.attackers + ":\n";
             this.PopulateGrid(this.EnemyGrid, this.SelectedEnemyParty.UnitsAttached, 1);
             this.DefendButton.gameObject.SetActive(true);
+            this.AttackButton.gameObject.SetActive(false);
             // When defending, the close button is hidden so the player has to take the fight.
             ToggleButtons.HideButton(CloseButton);
         }

@@ -278,6 +278,16 @@ public class CombatUI : MonoBehaviour
         MusicSounds.instance.FadeOutMusic(2);
         RegularCursor();
         gameObject.SetActive(false);
+
+        // A leader lost in the battle: a successor takes over, or the game is over.
+        if (!Raiders.MiscGameData.leaderIsDead && !Raiders.MiscGameData.organizationHasLeader)
+        {
+            Raiders.PlayerOperation.SelectNextLeader();
+        }
+        if (Raiders.MiscGameData.leaderIsDead)
+        {
+            GameOverScreen.instance.Open(1);
+        }
     }
     #endregion
 

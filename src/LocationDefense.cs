@@ -10,6 +10,8 @@ using UnityEngine.UI;
 /// </summary>
 public class LocationDefense : MonoBehaviour
 {
+    public static LocationDefense instance;
+
     private Location SelectedLocation;
     private NPCParty SelectedEnemyParty;
 
@@ -27,6 +29,14 @@ public class LocationDefense : MonoBehaviour
     [Header("Grids")]
     public GridLayoutGroup PlayerGrid;
     public GridLayoutGroup EnemyGrid;
+
+    void Awake()
+    {
+        if (instance == null)
+            instance = this;
+        else if (instance != this)
+            Destroy(gameObject);
+    }
 
     /// <summary>
     /// The _playerAttacking argument is not read here, so this screen always presents the player as

@@ -5,7 +5,8 @@ using UnityEngine;
 /// <summary>
 /// Walks the party on this object over the map, one tile at a time along an A* path (Tile's
 /// gCost, hCost and parentCoords), at a speed set by each tile's movementSpeed, and halts while
-/// time is paused. A player party uncovers the locations and parties within sight as it goes.
+/// time is paused. A player party uncovers the locations and parties within sight as it goes, and
+/// a walk that ends on a rival hideout opens its attack briefing.
 /// </summary>
 public class PartyMovement : MonoBehaviour
 {
@@ -53,6 +54,7 @@ public class PartyMovement : MonoBehaviour
             {
                 // Already there, or no way through: end on the centre of the current tile.
                 yield return StepTo(_start);
+                ArriveAt(_start);
                 yield break;
             }
 
@@ -76,6 +78,26 @@ public class PartyMovement : MonoBehaviour
         }
 
         RevealSurroundings();
+    }
+
+    /// <summary>
+    /// At the end of its walk on a rival hideout's tile, the party is met by the hideout's attack
+    /// briefing. Time pauses, as it does for the player's own hideout.
+    /// </summary>
+    void ArriveAt(Tile _tile)
+    {
+        RaiderHideout _hideout = _tile.GetComponent<RaiderHideout>();
+
+        if (_hideout == null || _hideout.isPlayerBase)
+        {
+            return;
+        }
+
+        if (!TimePanel.instance.timePaused)
+        {
+            TimePanel.instance.PauseTime(false);
+        }
+        BanditBaseWindow.instance.Open(_hideout, GetComponent<Party>(), null);
     }
 
     /// <summary>

@@ -34,6 +34,7 @@ public class ScreenController : MonoBehaviour
         Tutorial.instance.gameObject.SetActive(false);
         Tooltip.instance.HideToolTip();
         GameOverScreen.instance.gameObject.SetActive(false);
+        LocationDefense.instance.gameObject.SetActive(false);
 
         StartScreen.instance.gameObject.SetActive(true);
     }

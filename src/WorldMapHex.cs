@@ -450,6 +450,7 @@ public class WorldMapHex : MonoBehaviour
         _leader.isPlayerOwned = true;
         _leader.InitializeLeaderHuman();
         _party.UnitsAttached.Add(_leader);
+        Raiders.MiscGameData.organizationHasLeader = true;
 
         for (int i = 0; i < startingRaiders; i++)
         {

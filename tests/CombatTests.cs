@@ -133,7 +133,14 @@ public class CombatTests
         NewGame.Start();
         PlayerParty.inventoryAmmo = 100;
         RaiderHideout rival = (RaiderHideout)Lists.MainLocationList.First(l => l.locationType == 6);
-        BanditBaseWindow.instance.Open(rival, PlayerParty, null);
+        // A walk that ends on the rival hideout opens its attack briefing, with time paused and no Defend.
+        PlayerParty.transform.position = rival.transform.position;
+        PlayerParty.GetComponent<PartyMovement>().SideBoxMove(rival.GetComponent<Tile>());
+        Program.Run("tick");
+        Assert.True(TimePanel.instance.timePaused);
+        Assert.Same(rival, BanditBaseWindow.instance.SelectedRaiderBase);
+        Assert.True(BanditBaseWindow.instance.CombatScreen.AttackButton.gameObject.activeSelf);
+        Assert.Contains("cannot be clicked now", Program.Run("click BaseCombatScreen.DefendButton"));
         Program.Run("call BaseCombatScreen.Attack");
         Assert.Equal("", Program.Run("click ProceedBox.YesButton"));
         Assert.Equal(0, Combat.combatType);
@@ -444,6 +451,31 @@ public class CombatTests
         Combat.AttackingUnit = player;
         Combat.DefendingUnit = computer;
         Assert.True(Combat.CheckIfTargetValid());
+    }
+
+    /// <summary>The leader falls in a battle: when the battle screen closes, the game is over
+    /// without succession, and another raider leads with it.</summary>
+    [Fact]
+    public void ALeaderLostInBattleEndsTheGameOrIsSucceeded()
+    {
+        foreach (bool succession in new[] { false, true })
+        {
+            NewGame.Start();
+            Raiders.MiscGameData.successionAllowed = succession;
+            DefendTheHideout(EnemyParty(0));
+            Program.Run("click CombatUI.AutoResolveToggle");
+            TickToTheEnd();
+            Lists.PlayerUnits.First(u => u.isPlayerLeader).UnitKill(0);
+
+            Assert.Equal("", Program.Run("click CombatUI.EndCombatButton"));
+
+            Assert.Equal(!succession, GameOverScreen.instance.gameObject.activeSelf);
+            Assert.Equal(succession, Raiders.MiscGameData.organizationHasLeader);
+            if (succession)
+                Assert.Equal(3, Lists.PlayerUnits.Single(u => u.isPlayerLeader).unitRank);
+            else
+                Assert.Contains("ResultLabel: " + GameText.youHaveDied, Program.Run("show GameOverScreen"));
+        }
     }
 
     [Fact]

@@ -21,6 +21,7 @@ public class StartTests
         {
             BanditBaseWindow.instance, LocationScreen.instance, OperationWindow.instance, MenuWindow.instance,
             ProceedBox.instance, ProceedBoxUtility.instance, Tutorial.instance, GameOverScreen.instance, CombatUI.instance,
+            LocationDefense.instance,
         };
         foreach (Component window in windows)
             Assert.False(window.gameObject.activeSelf, window.GetType().Name + " is up");
