@@ -10,6 +10,11 @@ public class MiscData
     public bool gameOverShown = false;          //The game over screen is up; map input is blocked
     public bool combatMode = false;             //A battle is running; level-ups are not journaled
 
+    //World Clock (TimePanel)
+    public int hour = 0;                        //Hours into the day, 0 to 23
+    public int day = 1;                         //Day of the month, 1 to 30
+    public int month = 1;                       //Months since the game began, from 1
+
     //Settings
     public bool showTutorials = true;           //Open each screen's tutorial
     public bool successionAllowed = true;       //Another raider takes over when the leader dies

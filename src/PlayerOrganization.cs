@@ -19,7 +19,7 @@ public class PlayerOrganization
     private const int baseLocationGarrisonCapacity = 5; //Any other captured location
     private const int baseMaximumFear = 100;
     private const int dailyTaxesPerSettlement = 50;     //Chips from each captured settlement
-    private const int blackMarketChipsPerVisit = 5000;  //The caravans' chips for buying resources
+    public const int blackMarketChipsPerVisit = 5000;   //The caravans' chips for buying resources
     private const int profitShareMaximum = 50;          //Percent
 
     //Treasury

@@ -176,8 +176,8 @@ public class SaveLoad : MonoBehaviour
     }
 
     /// <summary>
-    /// The slot's details, in SaveDetails's order: save name, save type, date, time, chips, infamy
-    /// level, fear, portrait number, male.
+    /// The slot's details, in SaveDetails's order: save name, save type, date, game date, chips,
+    /// infamy level, fear, portrait number, male.
     /// </summary>
     public string[] LoadDetails(string _slot)
     {
@@ -185,9 +185,9 @@ public class SaveLoad : MonoBehaviour
     }
 
     /// <summary>
-    /// Pipe-separated like Tile.Save: the player's name, the save type, the real date and time of
-    /// the save, the organization's chips, the wasteland's infamy level, the organization's fear,
-    /// and the player's portrait.
+    /// Pipe-separated like Tile.Save: the player's name, the save type, the real date of the save,
+    /// the in-game day and month, the organization's chips, the wasteland's infamy level, the
+    /// organization's fear, and the player's portrait.
     /// </summary>
     string SaveDetails(string _slot)
     {
@@ -203,12 +203,11 @@ public class SaveLoad : MonoBehaviour
             _type = "Auto";
         }
 
-        DateTime _now = DateTime.Now;
         string temp = "";
         temp += _player.playerName + "|";
         temp += _type + "|";
-        temp += _now.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + "|";
-        temp += _now.ToString("HH:mm", CultureInfo.InvariantCulture) + "|";
+        temp += DateTime.Now.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + "|";
+        temp += GameText.day + " " + Raiders.MiscGameData.day + ", " + GameText.month + " " + Raiders.MiscGameData.month + "|";
         temp += Raiders.PlayerOperation.chips.ToString() + "|";
         temp += Raiders.WastelandVigilance.infamyLevel.ToString() + "|";
         temp += Raiders.PlayerOperation.fear.ToString() + "|";

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -5,7 +6,10 @@ using UnityEngine.UI;
 /// Scene singleton for the world clock and its pause. Windows that open from the map pause time
 /// first, and only when it is running. While a game runs and time is not paused, an hour of the
 /// world passes every secondsPerHour: the fortifications under construction count it down, and the
-/// player's units heal.
+/// player's units heal. A day is 24 hours and a month 30 days, counted in MiscData so that a save
+/// holds them. Each day the player's units roll for sickness, disease and desertion. The black
+/// market's caravans come on day 1 of each month with new chips and leave after day 5
+/// (GameText.blackMarketOpen).
 /// </summary>
 public class TimePanel : MonoBehaviour
 {
@@ -13,6 +17,9 @@ public class TimePanel : MonoBehaviour
 
     // Real seconds for one hour of the world's time.
     const float secondsPerHour = 1f;
+    const int hoursPerDay = 24;
+    const int daysPerMonth = 30;
+    const int blackMarketDays = 5;      //The caravans stay from the 1st to this day of the month
 
     [Header("Labels")]
     public Text PausedLabel;            //Shown while time is paused
@@ -38,6 +45,7 @@ public class TimePanel : MonoBehaviour
     /// <summary>
     /// Each fortification under construction comes an hour closer; at 0 it is built and its
     /// location may start the next one. Each injury and sickness of the player's units an hour shorter.
+    /// The 24th hour ends the day.
     /// </summary>
     void PassHour()
     {
@@ -75,6 +83,44 @@ public class TimePanel : MonoBehaviour
             _unit.CountdownInjuryDuration();
             _unit.CountdownSicknessDuration();
         }
+
+        Raiders.MiscGameData.hour++;
+
+        if (Raiders.MiscGameData.hour == hoursPerDay)
+        {
+            PassDay();
+        }
+    }
+
+    /// <summary>
+    /// A new day, and on the first of a month a new month. Each unit's own checks decide whether it
+    /// falls sick or diseased or runs away; a deserter then leaves the roster and its party.
+    /// </summary>
+    void PassDay()
+    {
+        MiscData _misc = Raiders.MiscGameData;
+        _misc.hour = 0;
+        _misc.day++;
+
+        // A new month: the caravans arrive with a new game's chips.
+        if (_misc.day > daysPerMonth)
+        {
+            _misc.day = 1;
+            _misc.month++;
+            Raiders.PlayerOperation.blackMarketChipsAvailable = PlayerOrganization.blackMarketChipsPerVisit;
+        }
+
+        Raiders.PlayerOperation.blackMarketAvailable = _misc.day <= blackMarketDays;
+
+        // A copy: the side panel sorts the roster when a raider runs away.
+        foreach (Unit _unit in Lists.PlayerUnits.ToList())
+        {
+            _unit.RollForSickness();
+            _unit.RollForDisease();
+            _unit.RollRunAway();
+        }
+
+        Lists.RefreshUnitsList();
     }
 
     /// <summary>

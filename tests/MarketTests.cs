@@ -27,6 +27,14 @@ public class MarketTests
         return Program.Run("click " + field).Contains("cannot be clicked now");
     }
 
+    /// <summary>The clock runs from the last hour of that day into the next.</summary>
+    static void PassDayAfter(int day)
+    {
+        Raiders.MiscGameData.day = day;
+        Raiders.MiscGameData.hour = 23;
+        Program.Run("tick 20");
+    }
+
     [Fact]
     public void SellsThePickedAmountForWhatItIsWorth()
     {
@@ -142,6 +150,24 @@ public class MarketTests
         Program.Run("call ResourcesScreen.SelectResource 13");
         Assert.True(Greyed("ResourcesScreen.AddButton"));
         Assert.True(Greyed("ResourcesScreen.SellAllButton"));
+    }
+
+    [Fact]
+    public void CaravansTradeFromTheFirstToTheFifthDayAndBringNewChipsEachMonth()
+    {
+        NewGame.Start();
+        Organization.blackMarketChipsAvailable = 100;
+
+        PassDayAfter(4);
+        Assert.True(Organization.blackMarketAvailable);
+        PassDayAfter(5);
+        Assert.False(Organization.blackMarketAvailable);
+        Assert.Equal(100, Organization.blackMarketChipsAvailable);
+
+        PassDayAfter(30);
+        Assert.Equal((2, 1), (Raiders.MiscGameData.month, Raiders.MiscGameData.day));
+        Assert.True(Organization.blackMarketAvailable);
+        Assert.Equal(5000, Organization.blackMarketChipsAvailable);
     }
 
     [Fact]

@@ -203,6 +203,7 @@ public class SaveTests : IDisposable
         Raiders.WastelandVigilance.infamyLevel = 2;
         Raiders.PlayerOperation.OrganizationPlayerCharacter.playerMale = false;
         Raiders.PlayerOperation.OrganizationPlayerCharacter.playerPortraitNumber = 3;
+        Raiders.MiscGameData.day = 3;
         StartScreen.instance.saveLoad.QuickSave("1");
 
         string _menu = Program.Run("call MenuWindow.Open false") + Program.Run("show MenuWindow");
@@ -212,10 +213,10 @@ public class SaveTests : IDisposable
         string _today = DateTime.Now.ToString("yyyy-MM-dd");
         Assert.Equal("TitleLabel: Load\n"
             + _box + "SaveNameLabel: " + _leader + "\n" + _box + "SaveTypeLabel: Manual\n" + _box + "SaveGameDateLabel: " + _today + "\n"
-            + _box + "GameDateLabel: " + File.ReadAllText(DetailsFile("1")).Split('|')[3] + "\n"
+            + _box + "GameDateLabel: day 3, month 1\n"
             + _box + "ChipsLabel: Chips: 3,234\n" + _box + "InfamyLabel: Vigilance: " + GameText.vigilanceThree + "\n" + _box + "FearLabel: Fear: 7\n"
             + _box + "SaveNameLabel: " + _leader + "\n" + _box + "SaveTypeLabel: Quick\n" + _box + "SaveGameDateLabel: " + _today + "\n"
-            + _box + "GameDateLabel: " + File.ReadAllText(DetailsFile("quick")).Split('|')[3] + "\n"
+            + _box + "GameDateLabel: day 1, month 1\n"
             + _box + "ChipsLabel: Chips: 2,000\n" + _box + "InfamyLabel: Vigilance: Relaxed\n" + _box + "FearLabel: Fear: 0\n",
             _menu.Replace("\r", ""));
         Assert.Same(GameSprites.instance.FemalePortraits[3], Box("1").Portrait.sprite);

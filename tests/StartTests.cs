@@ -396,6 +396,26 @@ public class StartTests
         Assert.Empty(raider.InjuryList);
     }
 
+    [Fact]
+    public void EachNewDayTheRaidersRollForSicknessDiseaseAndDesertion()
+    {
+        Lists.PlayerUnits.Clear();
+        Lists.PlayerRaiderMorgue.Clear();
+        NewGame.Start();
+        Raiders.MiscGameData.hour = 23;
+        // On this seed one raider catches a disease and another runs away.
+        Random.InitState(66);
+
+        Program.Run("tick 20");
+
+        Assert.Equal(2, Raiders.MiscGameData.day);
+        Assert.Single(Lists.PlayerUnits, u => u.DiseaseList.Count > 0);
+        Unit deserter = Assert.Single(Lists.PlayerRaiderMorgue);
+        Assert.True(deserter.isRunningAway);
+        Assert.DoesNotContain(deserter, Lists.PlayerUnits);
+        Assert.DoesNotContain(deserter, Lists.PlayerPartyList[0].UnitsAttached);
+    }
+
     // ------------------------------------------------------------------ helpers
 
     private const string RowPath = "TextGrid/SideBarPrefabParty(Clone)/";
