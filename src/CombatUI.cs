@@ -279,6 +279,12 @@ public class CombatUI : MonoBehaviour
         RegularCursor();
         gameObject.SetActive(false);
 
+        // A raid's party goes with the battle.
+        if (Combat.combatType == 10)
+        {
+            Destroy(Combat.SelectedEnemyParty.gameObject);
+        }
+
         // A leader lost in the battle: a successor takes over, or the game is over.
         if (!Raiders.MiscGameData.leaderIsDead && !Raiders.MiscGameData.organizationHasLeader)
         {

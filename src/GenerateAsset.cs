@@ -32,6 +32,22 @@ public class GenerateAsset : MonoBehaviour
     }
 
     /// <summary>
+    /// Rival raiders come to raid the player's hideout: a raider leader and raiders, as a rival
+    /// hideout's garrison (location type 6). The party walks nowhere; it goes with the battle.
+    /// </summary>
+    public NPCParty GenerateRaidParty()
+    {
+        NPCParty _party = new GameObject(GameText.raiders).AddComponent<NPCParty>();
+
+        foreach (int _id in WorldMapHex.garrisonUnits[6])
+        {
+            GenerateMilitaryUnit(_id, _party.UnitsAttached);
+        }
+
+        return _party;
+    }
+
+    /// <summary>
     /// Adds one hostile unit of the given kind to the list. The ids follow the unit kinds of
     /// Unit.GenerateStats where a class exists (0 militia, 1 mercenary, 2 regulator, 3 raider, 4
     /// raider leader, 5 slaver, 7 soldier, 9 renegade) and the animals' stat templates (20 hippo);

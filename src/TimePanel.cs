@@ -9,7 +9,7 @@ using UnityEngine.UI;
 /// player's units heal. A day is 24 hours and a month 30 days, counted in MiscData so that a save
 /// holds them. Each day the player's units roll for sickness, disease and desertion. The black
 /// market's caravans come on day 1 of each month with new chips and leave after day 5
-/// (GameText.blackMarketOpen).
+/// (GameText.blackMarketOpen), and the hideout may be raided.
 /// </summary>
 public class TimePanel : MonoBehaviour
 {
@@ -102,12 +102,13 @@ public class TimePanel : MonoBehaviour
         _misc.hour = 0;
         _misc.day++;
 
-        // A new month: the caravans arrive with a new game's chips.
+        // A new month: the caravans arrive with a new game's chips, and the hideout may be raided.
         if (_misc.day > daysPerMonth)
         {
             _misc.day = 1;
             _misc.month++;
             Raiders.PlayerOperation.blackMarketChipsAvailable = PlayerOrganization.blackMarketChipsPerVisit;
+            RollForRaid();
         }
 
         Raiders.PlayerOperation.blackMarketAvailable = _misc.day <= blackMarketDays;
@@ -121,6 +122,24 @@ public class TimePanel : MonoBehaviour
         }
 
         Lists.RefreshUnitsList();
+    }
+
+    /// <summary>
+    /// The hideout's chance of discovery is rolled against (GameText.rp3); a leaked hideout is
+    /// always found. Rival raiders then raid it, and the defence briefing opens.
+    /// </summary>
+    void RollForRaid()
+    {
+        RaiderHideout _hideout = Lists.PlayerBaseList[0];
+
+        if (_hideout.hideoutLocationDiscovered || Random.Range(0, 100) < _hideout.chanceOfCompromise)
+        {
+            if (!timePaused)
+            {
+                PauseTime(false);
+            }
+            BanditBaseWindow.instance.Open(_hideout, null, GenerateAsset.instance.GenerateRaidParty());
+        }
     }
 
     /// <summary>

@@ -26,7 +26,7 @@ public class WorldMapHex : MonoBehaviour
     const float roadSpeed = 1.5f;
 
     // Garrison of each location type, as GenerateAsset.GenerateMilitaryUnit ids.
-    static readonly int[][] garrisonUnits =
+    public static readonly int[][] garrisonUnits =
     {
         new int[] { 13, 7, 7, 7, 7, 7, 7 },    // citadel: soldier leader and soldiers
         new int[] { 0, 0, 0 },                  // industry: militia

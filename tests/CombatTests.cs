@@ -453,6 +453,37 @@ public class CombatTests
         Assert.True(Combat.CheckIfTargetValid());
     }
 
+    /// <summary>Each new month the hideout's chance of discovery is rolled: no raid comes at 0%;
+    /// a leaked hideout is raided, Defend fights the raiders (type 10), and they are gone after.</summary>
+    [Fact]
+    public void ALeakedHideoutIsRaidedAtTheNewMonthAndNoneComesAtNoChance()
+    {
+        NewGame.Start();
+        RaiderHideout hideout = Lists.PlayerBaseList[0];
+        hideout.chanceOfCompromise = 0;
+        PassMonth();
+        Assert.False(BanditBaseWindow.instance.gameObject.activeSelf);
+
+        hideout.hideoutLocationDiscovered = true;
+        PassMonth();
+        Assert.True(TimePanel.instance.timePaused);
+        NPCParty raiders = BanditBaseWindow.instance.SelectedEnemyParty;
+        Assert.Equal(new[] { typeof(Leader), typeof(Raider), typeof(Raider), typeof(Raider), typeof(Raider) }, raiders.UnitsAttached.Select(u => u.GetType()));
+        Assert.Contains("cannot be clicked now", Program.Run("click BaseCombatScreen.AttackButton"));
+        Assert.Equal("", Program.Run("call BaseCombatScreen.Defend"));
+        Assert.Equal(10, Combat.combatType);
+        TickToTheEnd();
+        Assert.Equal("", Program.Run("click CombatUI.EndCombatButton"));
+        Assert.True(raiders == null);
+    }
+
+    static void PassMonth()
+    {
+        Raiders.MiscGameData.day = 30;
+        Raiders.MiscGameData.hour = 23;
+        Program.Run("tick 20");
+    }
+
     /// <summary>The leader falls in a battle: when the battle screen closes, the game is over
     /// without succession, and another raider leads with it.</summary>
     [Fact]
@@ -460,6 +491,7 @@ public class CombatTests
     {
         foreach (bool succession in new[] { false, true })
         {
+            Lists.PlayerUnits.Clear();
             NewGame.Start();
             Raiders.MiscGameData.successionAllowed = succession;
             DefendTheHideout(EnemyParty(0));
