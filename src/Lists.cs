@@ -48,8 +48,8 @@ public class Lists
     /// Brings the player's lists in line with the units' flags. Dead, eaten, exiled, captured and
     /// runaway units leave the roster and every party and garrison. A unit moved between a party
     /// and a garrison is only added to its new list by the transfer, so it is dropped here from the
-    /// list whose flag it no longer has: parties keep units in a party, the hideouts and captured
-    /// locations units in a garrison.
+    /// list whose flag it no longer has: parties keep units in a party, the captured locations (the
+    /// hideout among them) units in a garrison.
     /// </summary>
     public static void RefreshUnitsList()
     {
@@ -58,11 +58,6 @@ public class Lists
         foreach (Party _party in PlayerPartyList)
         {
             _party.UnitsAttached.RemoveAll(item => IsGone(item) || !item.isInParty);
-        }
-
-        foreach (RaiderHideout _base in PlayerBaseList)
-        {
-            _base.UnitsAttached.RemoveAll(item => IsGone(item) || !item.isInGarrison);
         }
 
         foreach (Location _location in MainLocationList)

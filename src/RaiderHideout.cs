@@ -3,7 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// A raider hideout: the player's own base (asset type 3, isPlayerBase, first in
-/// Lists.PlayerBaseList and the organization's store of resources) or a rival one (asset type 6).
+/// Lists.PlayerBaseList and the organization's store of resources) or a rival one (asset type 6),
+/// listed after it, as the sidebar shows them.
 /// </summary>
 public class RaiderHideout : Location
 {

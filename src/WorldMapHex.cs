@@ -305,6 +305,7 @@ public class WorldMapHex : MonoBehaviour
                         {
                             RaiderHideout _hideout = _tile.gameObject.AddComponent<RaiderHideout>();
                             _hideout.locationName = GameText.raiders + " " + GameText.hideout;
+                            Lists.PlayerBaseList.Add(_hideout);
                             _location = _hideout;
                         }
                         break;

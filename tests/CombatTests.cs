@@ -133,9 +133,12 @@ public class CombatTests
         NewGame.Start();
         PlayerParty.inventoryAmmo = 100;
         RaiderHideout rival = (RaiderHideout)Lists.MainLocationList.First(l => l.locationType == 6);
-        // A walk that ends on the rival hideout opens its attack briefing, with time paused and no Defend.
+        // Sent there from the sidebar: the walk's end opens the attack briefing, with time paused and no Defend.
+        rival.locationDiscovered = true;
         PlayerParty.transform.position = rival.transform.position;
-        PlayerParty.GetComponent<PartyMovement>().SideBoxMove(rival.GetComponent<Tile>());
+        Program.Run("call UnitTracker.SwitchView 2");
+        Program.Run("tick");
+        Assert.Equal("", Program.Run("click UnitTracker.TextGrid/1.ClickButton"));
         Program.Run("tick");
         Assert.True(TimePanel.instance.timePaused);
         Assert.Same(rival, BanditBaseWindow.instance.SelectedRaiderBase);

@@ -132,7 +132,9 @@ public class StartTests
         }
 
         Assert.Equal(counts.Sum(), Lists.MainLocationList.Count);
-        RaiderHideout home = Assert.Single(Lists.PlayerBaseList);
+        // The player's hideout first, then the rival ones.
+        Assert.Equal(3, Lists.PlayerBaseList.Count);
+        RaiderHideout home = Lists.PlayerBaseList[0];
         Assert.Equal(map.TileGrid[map.seed[7][4][1], map.seed[7][4][0]], home.GetComponent<Tile>());
         Assert.True(home.isPlayerBase && home.locationDiscovered);
         Assert.Equal("Sunhorn Retreat", home.locationName);
