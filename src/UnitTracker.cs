@@ -429,7 +429,7 @@ public class UnitTracker : MonoBehaviour
 
             // Scavenges the tile under the party (nothing while no map is made). The rows are rebuilt
             // at once, so the button greys.
-            bool _empty = WorldMapHex.instance.TileGrid == null || WorldMapHex.instance.GetTileAtPosition(_party.transform.position).CheckIfEmpty();
+            bool _empty = WorldMapHex.instance.GetTileAtPosition(_party.transform.position).CheckIfEmpty();
             script.ScavengeLabel.text = GameText.scavenge;
             script.ScavengeButton.gameObject.SetActive(true);
             script.ScavengeButton.interactable = !_empty;

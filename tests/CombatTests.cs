@@ -494,7 +494,6 @@ public class CombatTests
     {
         foreach (bool succession in new[] { false, true })
         {
-            Lists.PlayerUnits.Clear();
             NewGame.Start();
             Raiders.MiscGameData.successionAllowed = succession;
             DefendTheHideout(EnemyParty(0));

@@ -358,7 +358,6 @@ public class CraftingTests
     {
         Helmet pith = NewHelmet(1, 100);
         Settlement town = OpenMarket(pith);
-        Lists.Transactions.Clear();
         string window = Program.Run("show HelmetWindow");
         Assert.Contains("InventoryGrid/UI-MarketEquipmentPanel(Clone)/Label: Pith Helmet", window);
         Assert.Contains("InventoryGrid/UI-MarketEquipmentPanel(Clone)/CostLabel: 400", window);

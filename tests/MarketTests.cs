@@ -15,7 +15,6 @@ public class MarketTests
     static void StartWithGoods()
     {
         NewGame.Start();
-        Lists.Transactions.Clear();
         Hideout.inventoryPlastic = 10;
         Hideout.inventorySteel = 11;
         Program.Run("call OperationWindow.Open");

@@ -14,7 +14,7 @@ public class StartTests
     [Fact]
     public void SceneLoadsWithOnlyTheStartMenuUp()
     {
-        Scene.Load();
+        NewGame.LoadScene();
 
         Assert.True(StartScreen.instance.gameObject.activeSelf);
         Component[] windows =
@@ -31,12 +31,8 @@ public class StartTests
     [Fact]
     public void GameStartGivesChipsHeaderRecipesAndSixAccessories()
     {
-        Scene.Load();
+        NewGame.LoadScene();
         Raiders.instance.GameReset();
-        Lists.HelmetRecipes.Clear();
-        Lists.ArmorRecipes.Clear();
-        Lists.ShieldRecipes.Clear();
-        Lists.WeaponRecipes.Clear();
 
         Assert.Equal("", Program.Run("call Raiders.GameStart"));
 
@@ -56,7 +52,7 @@ public class StartTests
     [Fact]
     public void NewGameTakesATenDigitSeedAndTheSettingsAndClosesTheScreen()
     {
-        Scene.Load();
+        NewGame.LoadScene();
         Raiders.instance.GameReset();
         foreach (string seed in new[] { "12345", "123456789a" })
         {
@@ -209,25 +205,6 @@ public class StartTests
     }
 
     [Fact]
-    public void ScavengingTakesTheTileIntoTheStockAndLeavesItEmpty()
-    {
-        NewGame.Start();
-        Party party = Lists.PlayerPartyList[0];
-        RaiderHideout home = Lists.PlayerBaseList[0];
-        Tile tile = WorldMapHex.instance.TileGrid.Cast<Tile>().First(t => t.tileType == 1 && !t.isRoad && t.inventoryScrap > 0 && t.inventoryWood > 0);
-        int scrap = home.inventoryScrap + tile.inventoryScrap, wood = home.inventoryWood + tile.inventoryWood;
-        party.transform.position = tile.transform.position;
-        Assert.False(tile.CheckIfEmpty());
-
-        Assert.Equal("", Program.Run("call Party.ScavengeTile"));
-
-        Assert.Equal(scrap, home.inventoryScrap);
-        Assert.Equal(wood, home.inventoryWood);
-        Assert.True(tile.CheckIfEmpty());
-        Assert.Same(TileSpritesHexArray.instance.DesertSpritesScavenged[tile.spriteNumber], tile.TileSprite.sprite);
-    }
-
-    [Fact]
     public void ScavengingASiteTakesNewSchematicsAndDropsThoseOwned()
     {
         NewGame.Start();
@@ -253,9 +230,9 @@ public class StartTests
     public void ScavengeButtonOnThePartysRowTakesTheTileThenGreys()
     {
         NewGame.Start();
-        Tile site = Lists.SpecialTileSideBar[0];
+        Tile site = WorldMapHex.instance.TileGrid.Cast<Tile>().First(t => t.tileType == 1 && !t.isRoad && t.inventoryScrap > 0 && t.inventoryWood > 0);
         RaiderHideout home = Lists.PlayerBaseList[0];
-        int wood = home.inventoryWood + site.inventoryWood;
+        int scrap = home.inventoryScrap + site.inventoryScrap, wood = home.inventoryWood + site.inventoryWood;
         Lists.PlayerPartyList[0].transform.position = site.transform.position;
         Program.Run("tick 16");
         string Tooltip() => UnitTracker.instance.TextGrid.transform.GetChild(0).GetComponent<RightBarBox>().ScavengeButton.GetComponent<TooltipTrigger>().GetTooltipText();
@@ -264,8 +241,10 @@ public class StartTests
 
         Assert.Equal("", Program.Run("click UnitTracker.TextGrid/0.ScavengeButton"));
 
+        Assert.Equal(scrap, home.inventoryScrap);
         Assert.Equal(wood, home.inventoryWood);
         Assert.True(site.CheckIfEmpty());
+        Assert.Same(TileSpritesHexArray.instance.DesertSpritesScavenged[site.spriteNumber], site.TileSprite.sprite);
         Assert.Equal(GameText.nothingMoreToScavenge, Tooltip());
         Assert.Contains("cannot be clicked now", Program.Run("click UnitTracker.TextGrid/0.ScavengeButton"));
     }
@@ -423,8 +402,6 @@ public class StartTests
     [Fact]
     public void EachNewDayTheRaidersRollForSicknessDiseaseAndDesertion()
     {
-        Lists.PlayerUnits.Clear();
-        Lists.PlayerRaiderMorgue.Clear();
         NewGame.Start();
         Raiders.MiscGameData.hour = 23;
         // On this seed one raider catches a disease and another runs away.

@@ -9,11 +9,9 @@ public class UnitSheetTests
     static RaiderViewScreen Sheet { get { return OperationWindow.instance.RaidersSubScreen.RaiderViewScreen; } }
 
     /// <summary>A new game, with the sidebar on its units view (which sorts Lists.PlayerUnits, the
-    /// roster's order). The start adds its raiders to Lists.PlayerUnits without clearing those of the
-    /// game before (WorldMapHex.ClearMap leaves that list), so it is cleared here.</summary>
+    /// roster's order).</summary>
     static void Start()
     {
-        Lists.PlayerUnits.Clear();
         NewGame.Start();
         Program.Run("call UnitTracker.SwitchView 1");
     }

@@ -14,14 +14,9 @@ public class UnitTests
     const int Step = startingExperienceRequired;
     static Unit Leader => Lists.PlayerUnits.Single(u => u.isPlayerLeader);
 
-    /// <summary>A new game; GameReset keeps the last game's units and news, so they go first.</summary>
+    /// <summary>A new game; GameReset keeps the last game's news, so it goes first.</summary>
     static void Start()
     {
-        Lists.PlayerUnits.Clear();
-        Lists.PlayerRaiderMorgue.Clear();
-        Lists.EnemyDuelist.Clear();
-        Lists.TreasureRoom.Clear();
-        Lists.WeaponRecipes.Clear();
         News.Journal.Clear();
         Combat.combatType = 0;
         NewGame.Start();
