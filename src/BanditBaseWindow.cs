@@ -142,14 +142,15 @@ public class BanditBaseWindow : MonoBehaviour
     }
 
     /// <summary>
-    /// A rival hideout taken with no garrison left is razed: it leaves the map, and its tile no
-    /// longer shows or opens it.
+    /// A rival hideout taken with no garrison left is razed: it leaves the map and the sidebar, and
+    /// its tile no longer shows or opens it.
     /// </summary>
     public void DestroyBase()
     {
         SelectedRaiderBase.GetComponent<Tile>().tileName = "";
 
         Lists.MainLocationList.Remove(SelectedRaiderBase);
+        Lists.PlayerBaseList.Remove(SelectedRaiderBase);
         Destroy(SelectedRaiderBase);
     }
 

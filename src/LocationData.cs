@@ -1,15 +1,18 @@
 using System.Collections.Generic;
+using UnityEngine;
 
 /// <summary>
 /// The saved state of one location: the fields of Location and RaiderHideout that change in play,
 /// under the same names, so that SaveLoad copies them by name to and from the location's
 /// component (a location that is no hideout leaves the hideout's fields out). What the map gives
-/// a location (name, type, place) comes back with the map.
+/// a location (name, type, place) comes back with the map; the place is kept too, so that a rival
+/// hideout razed before the save is known on load.
 /// </summary>
 [System.Serializable]
 public class LocationData
 {
     //Location
+    public Vector3 LocationVector;
     public bool locationDiscovered;
     public bool isCaptured;
     public bool isTrapped;

@@ -128,6 +128,14 @@ public class SaveLoad : MonoBehaviour
             _index++;
         }
 
+        // A rival hideout razed before the save (no saved location stands at its place) is razed
+        // again, so that the saved locations line up with the map's.
+        foreach (RaiderHideout _razed in Lists.MainLocationList.OfType<RaiderHideout>().Where(h => !_save.Locations.Any(l => l.LocationVector == h.LocationVector)).ToList())
+        {
+            BanditBaseWindow.instance.SelectedRaiderBase = _razed;
+            BanditBaseWindow.instance.DestroyBase();
+        }
+
         for (int i = 0; i < Lists.MainLocationList.Count; i++)
         {
             CopyFields(_save.Locations[i], Lists.MainLocationList[i]);

@@ -140,6 +140,28 @@ public class SaveTests : IDisposable
         Assert.All(Lists.PlayerPartyList[0].UnitsAttached, u => Assert.Contains(Lists.PlayerUnits, p => ReferenceEquals(p, u)));
     }
 
+    /// <summary>A rival hideout razed with no garrison left leaves the sidebar, and a save made
+    /// then loads with it still razed and the other locations as saved.</summary>
+    [Fact]
+    public void ARivalHideoutRazedBeforeTheSaveStaysRazedAfterTheLoad()
+    {
+        RaiderHideout _rival = Lists.PlayerBaseList[1];
+        Vector3 _place = _rival.LocationVector;
+        _rival.UnitsAttached.Clear();
+        BanditBaseWindow.instance.Open(_rival, Lists.PlayerPartyList[0], null);
+        Program.Run("call BaseCombatScreen.DestroyEmptyBase");
+        Assert.DoesNotContain(_rival, Lists.PlayerBaseList);
+        Lists.PlayerBaseList[0].chanceOfCompromise = 37;
+        string _map = Program.Run("map");
+
+        Assert.Equal("", Program.Run("call SaveLoad.QuickSave 2") + Program.Run("call SaveLoad.QuickLoad 2"));
+
+        Assert.Equal(_map, Program.Run("map"));
+        Assert.Equal(2, Lists.PlayerBaseList.Count);
+        Assert.DoesNotContain(Lists.MainLocationList, l => l.LocationVector == _place);
+        Assert.Equal(37, Lists.PlayerBaseList[0].chanceOfCompromise);
+    }
+
     [Fact]
     public void DeleteAsksThenRemovesTheSlotsTwoFilesAndItsBox()
     {
