@@ -7,9 +7,9 @@ using UnityEngine.UI;
 /// first, and only when it is running. While a game runs and time is not paused, an hour of the
 /// world passes every secondsPerHour: the fortifications under construction count it down, and the
 /// player's units heal. A day is 24 hours and a month 30 days, counted in MiscData so that a save
-/// holds them. Each day the player's units roll for sickness, disease and desertion. The black
-/// market's caravans come on day 1 of each month with new chips and leave after day 5
-/// (GameText.blackMarketOpen), and the hideout may be raided.
+/// holds them. Each day the player's units roll for sickness and disease, and raiders of low morale
+/// for desertion. The black market's caravans come on day 1 of each month with new chips and leave
+/// after day 5 (GameText.blackMarketOpen), and the hideout may be raided.
 /// </summary>
 public class TimePanel : MonoBehaviour
 {
@@ -94,7 +94,9 @@ public class TimePanel : MonoBehaviour
 
     /// <summary>
     /// A new day, and on the first of a month a new month. Each unit's own checks decide whether it
-    /// falls sick or diseased or runs away; a deserter then leaves the roster and its party.
+    /// falls sick or diseased; a raider of no rank with low morale may run away (GameText.rp14), and
+    /// then leaves the roster, its party and the sidebar. An open market screen follows the market's
+    /// opening and closing. A new month's raid comes after the day's rolls.
     /// </summary>
     void PassDay()
     {
@@ -102,26 +104,44 @@ public class TimePanel : MonoBehaviour
         _misc.hour = 0;
         _misc.day++;
 
-        // A new month: the caravans arrive with a new game's chips, and the hideout may be raided.
+        // A new month: the caravans arrive with a new game's chips.
         if (_misc.day > daysPerMonth)
         {
             _misc.day = 1;
             _misc.month++;
             Raiders.PlayerOperation.blackMarketChipsAvailable = PlayerOrganization.blackMarketChipsPerVisit;
-            RollForRaid();
         }
 
+        bool _marketWasAvailable = Raiders.PlayerOperation.blackMarketAvailable;
         Raiders.PlayerOperation.blackMarketAvailable = _misc.day <= blackMarketDays;
+
+        ResourcesScreen _market = OperationWindow.instance.ResourcesScreen;
+        if (_marketWasAvailable != Raiders.PlayerOperation.blackMarketAvailable && _market.gameObject.activeInHierarchy)
+        {
+            _market.Open();
+        }
 
         // A copy: the side panel sorts the roster when a raider runs away.
         foreach (Unit _unit in Lists.PlayerUnits.ToList())
         {
             _unit.RollForSickness();
             _unit.RollForDisease();
-            _unit.RollRunAway();
+
+            // GetMoraleLabel refreshes moraleType; 0 is morale 400 or below.
+            _unit.GetMoraleLabel();
+            if (_unit.unitRank == 0 && _unit.moraleType == 0)
+            {
+                _unit.RollRunAway();
+            }
         }
 
         Lists.RefreshUnitsList();
+        UnitTracker.instance.PopulateUnitsExternally();
+
+        if (_misc.day == 1)
+        {
+            RollForRaid();
+        }
     }
 
     /// <summary>

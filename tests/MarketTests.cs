@@ -154,13 +154,17 @@ public class MarketTests
     [Fact]
     public void CaravansTradeFromTheFirstToTheFifthDayAndBringNewChipsEachMonth()
     {
-        NewGame.Start();
+        StartWithGoods();
         Organization.blackMarketChipsAvailable = 100;
 
         PassDayAfter(4);
         Assert.True(Organization.blackMarketAvailable);
+        // A sale picked on the last day is refused once the next begins on the open screen.
+        Program.Run("call ResourcesScreen.SelectResource 13");
+        Program.Run("call ResourcesScreen.AddResource");
         PassDayAfter(5);
         Assert.False(Organization.blackMarketAvailable);
+        Assert.True(Greyed("ResourcesScreen.SellButton"));
         Assert.Equal(100, Organization.blackMarketChipsAvailable);
 
         PassDayAfter(30);

@@ -400,21 +400,33 @@ public class StartTests
     }
 
     [Fact]
-    public void EachNewDayTheRaidersRollForSicknessDiseaseAndDesertion()
+    public void EachNewDayTheRaidersRollForSicknessDiseaseAndOnlyThoseOfLowMoraleForDesertion()
     {
         NewGame.Start();
+        Unit low = Lists.PlayerUnits.First(u => u.unitRank == 0);
+        foreach (Unit unit in Lists.PlayerUnits)
+            unit.morale = unit == low ? 400 : 1000;
+        Program.Run("call UnitTracker.SwitchView 1");
+        // On this seed the raider of low morale runs away; were morale not read, it would be another.
         Raiders.MiscGameData.hour = 23;
-        // On this seed one raider catches a disease and another runs away.
-        Random.InitState(66);
+        Random.InitState(73);
 
         Program.Run("tick 20");
 
         Assert.Equal(2, Raiders.MiscGameData.day);
-        Assert.Single(Lists.PlayerUnits, u => u.DiseaseList.Count > 0);
         Unit deserter = Assert.Single(Lists.PlayerRaiderMorgue);
+        Assert.Same(low, deserter);
         Assert.True(deserter.isRunningAway);
         Assert.DoesNotContain(deserter, Lists.PlayerUnits);
         Assert.DoesNotContain(deserter, Lists.PlayerPartyList[0].UnitsAttached);
+        Assert.DoesNotContain(deserter.unitName, Program.Run("show UnitTracker"));
+
+        // On this seed, the next day, one raider falls sick and one catches a disease.
+        Raiders.MiscGameData.hour = 23;
+        Random.InitState(35);
+        Program.Run("tick 20");
+        Assert.Single(Lists.PlayerUnits, u => u.isSick);
+        Assert.Single(Lists.PlayerUnits, u => u.DiseaseList.Count > 0);
     }
 
     // ------------------------------------------------------------------ helpers
