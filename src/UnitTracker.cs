@@ -427,8 +427,7 @@ public class UnitTracker : MonoBehaviour
             script.ClickButton.onClick.AddListener(() => { FocusCameraOnParty(_party); });
             script.CaptivePortrait.gameObject.SetActive(false);
 
-            // Scavenges the tile under the party (nothing while no map is made). The rows are rebuilt
-            // at once, so the button greys.
+            // Scavenges the tile under the party. The rows are rebuilt at once, so the button greys.
             bool _empty = WorldMapHex.instance.GetTileAtPosition(_party.transform.position).CheckIfEmpty();
             script.ScavengeLabel.text = GameText.scavenge;
             script.ScavengeButton.gameObject.SetActive(true);
