@@ -256,10 +256,10 @@ public class BaseGarrisonScreen : MonoBehaviour {
         else {
             _tooltipPArena.tooltipNumber = 556;
         }
-        if (Lists.PlayerBaseList[0].hasFightPitBuilding && Raiders.PlayerOperation.arenaFightAvailable == false) {
+        if (SelectedRaiderBase.hasFightPitBuilding && Raiders.PlayerOperation.arenaFightAvailable == false) {
             _tooltipPArena.tooltipNumber = 565; // raiders must win other battles first
         }
-        if (Lists.PlayerBaseList[0].hasFightPitBuilding == false) {
+        if (SelectedRaiderBase.hasFightPitBuilding == false) {
             _tooltipPArena.tooltipNumber = 566;
         }
 

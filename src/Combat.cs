@@ -810,7 +810,8 @@ public static class Combat
             combatOver = true;
         }
         // combatOver can already be true here, set by DefeatUnit when a leader is killed, while
-        // both lists still hold units. humanWon then keeps whatever value it already has.
+        // both lists still hold units. humanWon then keeps the false that CombatUI.OpenCombat gave
+        // it: the battle is lost.
         if (combatOver)
         {
             if (PlayerList.Count <= 0)

@@ -2789,7 +2789,7 @@ public class CraftingScreen : MonoBehaviour
             box.transform.localPosition = Vector3.zero;
             IconText _element = box.GetComponent<IconText>();
 
-            _element.Portrait = null;
+            _element.Portrait.gameObject.SetActive(false);
             _element.Label.text = _action.GetName();
         }
     }

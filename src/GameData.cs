@@ -305,7 +305,8 @@ public static class GameData
     public const int garbageGatherAmount = 5;           //Daily
     public const int hideGatherAmount = 3;              //Daily
     public const int scrapGatherAmount = 5;             //Daily
-    public const int saltpeterGatherAmount = 3;         //Daily (also rubber)
+    public const int saltpeterGatherAmount = 3;         //Daily
+    public const int rubberGatherAmount = 3;            //Daily
     public const int barracksBonus = 5;                 //Garrison capacity
     public const int longHouseLeadershipPoints = 2;     //On construction
     public const int landSailCarryWeight = 500;         //Party weight capacity

@@ -146,6 +146,9 @@ public static partial class GameText
         thoughtsOnTheMatter = "\"The bastards are coming, there's no doubt about it - but I might have some thoughts on the matter.\"\n(Roll over your portrait to learn more)";
         thoughtsOnTheMatterTwo = "\"They're here now. I've done all I can and it's game time now. Let's fight these soldier-boy shitheads to the very last breath.\"";
         thoughtsOnTheMatterThree = "\"That'll teach those tin-headed shitbrains not to come here again. This is my territory.";
+        // Fields assigned after this line that embed it (thoughtsOnTheMatterFour, expeditionCheckBack,
+        // gs9, proceedWithIssueChallenge, t17, soldierBio) take this text.
+        newGovernmentalAuthority = "New Governmental Authority";
         // Concatenation copies the current text of newGovernmentalAuthority into this string.
         // Reassigning newGovernmentalAuthority afterwards does not update it.
         thoughtsOnTheMatterFour = "\"Seeing as I'm legal Governor now of this part of the wasteland, the " + newGovernmentalAuthority + " will stay far away now.\"";
@@ -159,9 +162,6 @@ public static partial class GameText
         // This variant uses "your/you" wording and blank lines between options. It is reused whole
         // inside t17 further down, so it must be assigned before t17.
         expeditionOptionsThree = "1) Conquer the Citadel and \"legally\" declare governorship over the entire region (after capturing the citadel, this also will require " + GameData.chipsRequiredForGovernorship.ToString("n0") + " Chips and " + GameData.locationsRequiredForGovernorship + " captured locations),\n\n2) Or prepare your defenses, secure any supplies you can, and take your chances fighting the bastards.\n\nEither way, it will be a tough battle.";
-        // Fields assigned after this line that embed it (gs9, proceedWithIssueChallenge, t17,
-        // soldierBio) take this text.
-        newGovernmentalAuthority = "New Governmental Authority";
         bleeding = "Bleeding";
         sniperShot = "Sniper Shot!";
         trapSet = "Claymores set.";
@@ -1185,7 +1185,7 @@ public static partial class GameText
         sd26 = "Gathers (" + GameData.hideGatherAmount + ") Hides daily";
         sd27 = "Gathers (" + GameData.scrapGatherAmount + ") Scrap daily";
         sd28 = "Gathers (" + GameData.saltpeterGatherAmount + ") Saltpeter daily";
-        sd29 = "Gathers (" + GameData.saltpeterGatherAmount + ") Rubber daily";
+        sd29 = "Gathers (" + GameData.rubberGatherAmount + ") Rubber daily";
         sd100 = "Increases the visibility radius of party";
         sd102 = "Increases weight capacity of party by (" + GameData.porterWeightBonus + ")";
         sd103 = "Unlocks scouting ability for enemy settlements and parties.";

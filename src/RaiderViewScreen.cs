@@ -510,6 +510,7 @@ public class RaiderViewScreen : MonoBehaviour
         {
         AutoLevelToggle.GetComponentInChildren<Text>().text = GameText.autoLevel; //just label
         AutoLevelToggle.isOn = ManagedRaider.autoLevel; //toggle
+        AutoLevelToggle.onValueChanged.RemoveAllListeners();
         AutoLevelToggle.onValueChanged.AddListener(delegate { ManagedRaider.autoLevel = AutoLevelToggle.isOn; }); //setup for checkbox functionality
         
         StatsPointsLabel.text = "(" + ManagedRaider.skillPoints + ")"; //populate skill points number label
@@ -1986,8 +1987,8 @@ public class RaiderViewScreen : MonoBehaviour
 
 
     /// <summary>
-    /// The new name is copied onto equipped helmet, armor and weapon so their owner labels stay in
-    /// step. Shields and accessories carry no name here.
+    /// The new name is copied onto equipped helmet, armor, weapon and shield so their owner labels
+    /// stay in step. Accessories carry no name here.
     /// </summary>
     public void ChangeCharacterName() //change name via character name box
         {
@@ -2006,6 +2007,10 @@ public class RaiderViewScreen : MonoBehaviour
         if (ManagedRaider.WeaponEquipped.Count != 0)
             {
             ManagedRaider.WeaponEquipped[0].ownerName = RaiderName.text;
+            }
+        if (ManagedRaider.ShieldEquipped.Count != 0)
+            {
+            ManagedRaider.ShieldEquipped[0].ownerName = RaiderName.text;
             }
 
         UnitTracker.instance.PopulateUnitsExternally();

@@ -110,11 +110,11 @@ public class SeedGeneration : MonoBehaviour
 
         // Smaller size values allow a wider start range so the blocks of larger layers stay inside
         // the grid. The offsets match the largest possible block extent of size * 2 - 1.
-        GenerateBlocksXY(1, 3, WorldMapHex.instance.seed[0][0][0] * 2, 0, WorldMapHex.gridWidth - 6, 0, WorldMapHex.gridWidth - 6);
-        GenerateBlocksXY(2, 2, WorldMapHex.instance.seed[0][0][1] * 2, 0, WorldMapHex.gridWidth - 4, 0, WorldMapHex.gridWidth - 4);
-        GenerateBlocksXY(3, 1, WorldMapHex.instance.seed[0][0][2] * 2, 0, WorldMapHex.gridWidth - 1, 0, WorldMapHex.gridWidth - 1);
-        GenerateBlocksXY(4, 2, WorldMapHex.instance.seed[0][0][3] * 2, 1, WorldMapHex.gridWidth - 4, 0, WorldMapHex.gridWidth - 4);
-        GenerateBlocksXY(5, 1, WorldMapHex.instance.seed[0][0][4] * 2, 1, WorldMapHex.gridWidth - 1, 0, WorldMapHex.gridWidth - 1);
+        GenerateBlocksXY(1, 3, WorldMapHex.instance.seed[0][0][0] * 2, 0, WorldMapHex.gridWidth - 6, 0, WorldMapHex.gridHeight - 6);
+        GenerateBlocksXY(2, 2, WorldMapHex.instance.seed[0][0][1] * 2, 0, WorldMapHex.gridWidth - 4, 0, WorldMapHex.gridHeight - 4);
+        GenerateBlocksXY(3, 1, WorldMapHex.instance.seed[0][0][2] * 2, 0, WorldMapHex.gridWidth - 1, 0, WorldMapHex.gridHeight - 1);
+        GenerateBlocksXY(4, 2, WorldMapHex.instance.seed[0][0][3] * 2, 1, WorldMapHex.gridWidth - 4, 0, WorldMapHex.gridHeight - 4);
+        GenerateBlocksXY(5, 1, WorldMapHex.instance.seed[0][0][4] * 2, 1, WorldMapHex.gridWidth - 1, 0, WorldMapHex.gridHeight - 1);
 
         // Slot 7 row 0 records how many of each asset type were placed, and rows 1 to 8 hold their
         // x,y pairs. The asset calls below must run in this order because each one avoids the

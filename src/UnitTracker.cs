@@ -216,14 +216,12 @@ public class UnitTracker : MonoBehaviour
             _directionSuffix = "";
         }
 
-        // This band is wider on the 180 side than on the -180 side, and the band at 0 runs from -5
-        // to 20. The E and W bands are therefore not symmetric about the horizontal.
-        if (_angle >= 160 && _angle <= 180 || _angle >= -180 && _angle <= -175)
+        if (_angle >= 160 && _angle <= 180 || _angle >= -180 && _angle <= -160)
         {
             _directionPrefix = "";
         }
 
-        if (_angle >= -5 && _angle <= 20)
+        if (_angle >= -20 && _angle <= 20)
         {
             _directionPrefix = "";
         }
@@ -266,12 +264,12 @@ public class UnitTracker : MonoBehaviour
             _directionSuffix = "";
         }
 
-        if (_angle >= 160 && _angle <= 180 || _angle >= -180 && _angle <= -175)
+        if (_angle >= 160 && _angle <= 180 || _angle >= -180 && _angle <= -160)
         {
             _directionPrefix = "";
         }
 
-        if (_angle >= -5 && _angle <= 20)
+        if (_angle >= -20 && _angle <= 20)
         {
             _directionPrefix = "";
         }
@@ -314,12 +312,12 @@ public class UnitTracker : MonoBehaviour
             _directionSuffix = "";
         }
 
-        if (_angle >= 160 && _angle <= 180 || _angle >= -180 && _angle <= -175)
+        if (_angle >= 160 && _angle <= 180 || _angle >= -180 && _angle <= -160)
         {
             _directionPrefix = "";
         }
 
-        if (_angle >= -5 && _angle <= 20)
+        if (_angle >= -20 && _angle <= 20)
         {
             _directionPrefix = "";
         }

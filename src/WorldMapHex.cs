@@ -10,7 +10,6 @@ public class WorldMapHex : MonoBehaviour
 {
     public static WorldMapHex instance;
 
-    // SeedGeneration bounds the y of terrain blocks by gridWidth, so the grid stays square.
     public static int gridWidth = 60;
     public static int gridHeight = 60;
 

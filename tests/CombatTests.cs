@@ -136,6 +136,7 @@ public class CombatTests
         // Sent there from the sidebar: the walk's end opens the attack briefing, with time paused and no Defend.
         rival.locationDiscovered = true;
         PlayerParty.transform.position = rival.transform.position;
+        int looseRows = Engine.FindAll(typeof(UnitLineItem)).Count(c => c.transform.parent == null);
         Program.Run("call UnitTracker.SwitchView 2");
         Program.Run("tick");
         Assert.Equal("", Program.Run("click UnitTracker.TextGrid/1.ClickButton"));
@@ -144,6 +145,8 @@ public class CombatTests
         Assert.Same(rival, BanditBaseWindow.instance.SelectedRaiderBase);
         Assert.True(BanditBaseWindow.instance.CombatScreen.AttackButton.gameObject.activeSelf);
         Assert.Contains("cannot be clicked now", Program.Run("click BaseCombatScreen.DefendButton"));
+        // Each of the briefing's rows sits in its grid: none is left loose in the scene.
+        Assert.Equal(looseRows, Engine.FindAll(typeof(UnitLineItem)).Count(c => c.transform.parent == null));
         Program.Run("call BaseCombatScreen.Attack");
         Assert.Equal("", Program.Run("click ProceedBox.YesButton"));
         Assert.Equal(0, Combat.combatType);
@@ -510,6 +513,23 @@ public class CombatTests
             else
                 Assert.Contains("ResultLabel: " + GameText.youHaveDied, Program.Run("show GameOverScreen"));
         }
+
+        // Felled while both sides still stand, without succession: a defeat, whatever the last
+        // battle gave. Type 20 makes the blow kill.
+        NewGame.Start();
+        Raiders.MiscGameData.successionAllowed = false;
+        Combat.humanWon = true;
+        DefendTheHideout(EnemyParty(0, 0));
+        Unit leader = Combat.PlayerList.Single(u => u.isPlayerLeader);
+        Combat.combatType = 20;
+        Combat.AttackingUnit = Combat.EnemyList[0];
+        Combat.SelectedAction = new Action(0);
+        Combat.DefendingUnit = leader;
+        leader.storedHitPoints = 1;
+        Combat.ApplyDamage(Combat.EnemyList[0], leader, false);
+        Assert.True(Combat.combatOver && leader.wasKilled);
+        Program.Run("tick 30");
+        Assert.Contains("ResultLabel: " + GameText.defeat, Program.Run("show CombatUI"));
     }
 
     [Fact]

@@ -88,6 +88,24 @@ public class StartTests
     }
 
     [Fact]
+    public void AMapLessTallThanWideKeepsItsTerrainInTheGrid()
+    {
+        WorldMapHex.gridHeight = 40;
+        try
+        {
+            NewGame.Start();
+            for (int layer = 1; layer <= 5; layer++)
+                foreach (int[] block in WorldMapHex.instance.seed[layer])
+                    for (int i = 1; i < block.Length; i += 2)
+                        Assert.InRange(block[i], 0, 39);
+        }
+        finally
+        {
+            WorldMapHex.gridHeight = 60;
+        }
+    }
+
+    [Fact]
     public void ShortSeedIsCompletedAndWrittenBackSoTheMapCanBeMadeAgain()
     {
         NewGame.Start("42");
