@@ -136,7 +136,8 @@ public class CombatTests
         // Sent there from the sidebar: the walk's end opens the attack briefing, with time paused and no Defend.
         rival.locationDiscovered = true;
         PlayerParty.transform.position = rival.transform.position;
-        int looseRows = Engine.FindAll(typeof(UnitLineItem)).Count(c => c.transform.parent == null);
+        int LooseRows() => Engine.FindAll(typeof(UnitLineItem)).Count(c => c.transform.parent == null);
+        int looseRows = LooseRows();
         Program.Run("call UnitTracker.SwitchView 2");
         Program.Run("tick");
         Assert.Equal("", Program.Run("click UnitTracker.TextGrid/1.ClickButton"));
@@ -146,7 +147,7 @@ public class CombatTests
         Assert.True(BanditBaseWindow.instance.CombatScreen.AttackButton.gameObject.activeSelf);
         Assert.Contains("cannot be clicked now", Program.Run("click BaseCombatScreen.DefendButton"));
         // Each of the briefing's rows sits in its grid: none is left loose in the scene.
-        Assert.Equal(looseRows, Engine.FindAll(typeof(UnitLineItem)).Count(c => c.transform.parent == null));
+        Assert.Equal(looseRows, LooseRows());
         Program.Run("call BaseCombatScreen.Attack");
         Assert.Equal("", Program.Run("click ProceedBox.YesButton"));
         Assert.Equal(0, Combat.combatType);

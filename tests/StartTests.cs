@@ -90,6 +90,7 @@ public class StartTests
     [Fact]
     public void AMapLessTallThanWideKeepsItsTerrainInTheGrid()
     {
+        int height = WorldMapHex.gridHeight;
         WorldMapHex.gridHeight = 40;
         try
         {
@@ -101,7 +102,7 @@ public class StartTests
         }
         finally
         {
-            WorldMapHex.gridHeight = 60;
+            WorldMapHex.gridHeight = height;
         }
     }
 
