@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 4: the battles Combat runs and the combat screen (CombatUI), opened from the briefings and
+/// The battles Combat runs and the combat screen (CombatUI), opened from the briefings and
 /// played through the host.
 /// </summary>
 public class CombatTests

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Issue 5: crafting, breakdown, modifications, upgrades, schematics (CraftingScreen) and the
+/// Crafting, breakdown, modifications, upgrades, schematics (CraftingScreen) and the
 /// helmet market of a captured location (HelmetWindow), through the host.
 /// </summary>
 public class CraftingTests

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 7: the black market (ResourcesScreen) and the ledger (LedgerScreen), through the host.
+/// The black market (ResourcesScreen) and the ledger (LedgerScreen), through the host.
 /// </summary>
 public class MarketTests
 {

@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Saves (issue 9): a slot saved from the menu and loaded back, a slot deleted, the quick and auto
+/// Saves: a slot saved from the menu and loaded back, a slot deleted, the quick and auto
 /// slots that refuse a save, and the menu's list of slots. Saves go to a temporary folder.
 /// </summary>
 public class SaveTests : IDisposable

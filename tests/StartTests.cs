@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 3: a new game's start, the world map from its seed, the map's tiles and the sidebar.
+/// A new game's start, the world map from its seed, the map's tiles and the sidebar.
 /// </summary>
 public class StartTests
 {

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 6: the unit sheet (RaiderViewScreen) and the operation window's roster, through the host.
+/// The unit sheet (RaiderViewScreen) and the operation window's roster, through the host.
 /// </summary>
 public class UnitSheetTests
 {
