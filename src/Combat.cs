@@ -896,21 +896,21 @@ public static class Combat
         {
             if (_list[i].isBleeding && !_list[i].wasDefeated)
             {
-                int _randomBleed = GameData.bleedAmount;
+                int _bleedAmount = GameData.bleedAmount;
                 unitBleedingTime = true;
                 if (_list[i].isBleedingMore)
                 {
-                    _list[i].storedHitPoints -= (_randomBleed + GameData.modBleed);
+                    _list[i].storedHitPoints -= (_bleedAmount + GameData.modBleed);
                 }
                 else
                 {
-                    _list[i].storedHitPoints -= _randomBleed;
+                    _list[i].storedHitPoints -= _bleedAmount;
                 }
                 // The display and the log always show the base bleed amount, even when the extra
                 // bleed was also subtracted.
-                CombatUI.instance.ActualDamage = _randomBleed;
+                CombatUI.instance.ActualDamage = _bleedAmount;
                 CombatUI.instance.BleedingMovement(_list[i]);
-                CombatUI.instance.CombatLogEntry(23, _list[i], _randomBleed);
+                CombatUI.instance.CombatLogEntry(23, _list[i], _bleedAmount);
                 if(_list[i].storedHitPoints <= 0)
                 {
                     _list[i].wasDefeated = true;
@@ -1301,8 +1301,8 @@ public static class Combat
                 }
             }
 
-            int randomStaunch = Random.Range(0, oddsOfUsingOneTime);
-            if (SelectedAction == null && randomStaunch == 0 && EnemyList.Count >= 5 && !AttackingUnit.RegularActionsAvailable[4].actionOneTimeWasUsed && EnemyList.Count > 2 && !AttackingUnit.isAnimal)
+            int randomStrength = Random.Range(0, oddsOfUsingOneTime);
+            if (SelectedAction == null && randomStrength == 0 && EnemyList.Count >= 5 && !AttackingUnit.RegularActionsAvailable[4].actionOneTimeWasUsed && EnemyList.Count > 2 && !AttackingUnit.isAnimal)
             {
                 SelectedAction = AttackingUnit.RegularActionsAvailable[4]; //Strenght in Numbers
             }
@@ -1394,20 +1394,20 @@ public static class Combat
         {
             if (AttackingUnit.isPlayerOwned || !AttackingUnit.isPlayerOwned && Random.Range(0, 4) == 0)
             {
-                List<Unit> _oppositeList = PlayerList;
+                List<Unit> _ownSideList = PlayerList;
                 if (!AttackingUnit.isPlayerOwned)
                 {
-                    _oppositeList = EnemyList;
+                    _ownSideList = EnemyList;
                 }
 
                 foreach (Action _action in AttackingUnit.PerksActionsAvailable)
                 {
-                    if (_action.actionNumber == 321 && _action.actionCooldown == 0 && FindEnemyUnitThatNeedsHealing(3, _oppositeList))
+                    if (_action.actionNumber == 321 && _action.actionCooldown == 0 && FindEnemyUnitThatNeedsHealing(3, _ownSideList))
                     {//pass the tape
                         SelectedAction = _action;
                         break;
                     }
-                    if (_action.actionNumber == 323 && _action.actionCooldown == 0 && FindEnemyUnitThatNeedsHealing(2, _oppositeList))
+                    if (_action.actionNumber == 323 && _action.actionCooldown == 0 && FindEnemyUnitThatNeedsHealing(2, _ownSideList))
                     {//pass the mop
                         SelectedAction = _action;
                         break;
@@ -2157,9 +2157,6 @@ public static class Combat
         {
             return false; //Ignore Rules if Ranged and Melee
         }
-
-        int _AIndex = FindIndexOfUnit(AttackingUnit, _attackerList);
-        int _DIndex = FindIndexOfUnit(DefendingUnit, _defenderList);
 
         int _AMinusD = _attackerList.Count - _defenderList.Count;
         if (_AMinusD == 0)
@@ -3195,16 +3192,15 @@ public static class Combat
     private static void WreckArmor()
     {
         int _armorPenalty = DefendingUnit.GetArmorPoints();
-        int _actualPenalty = _armorPenalty;
         if (!DefendingUnit.wasArmorWrecked)
         {
             if (CheckIfSameIndex())
             {
-                CombatUI.instance.ShowPerkMessage("\n\n", 121, _actualPenalty, 0, DefendingUnit);
+                CombatUI.instance.ShowPerkMessage("\n\n", 121, _armorPenalty, 0, DefendingUnit);
             }
             else
             {
-                CombatUI.instance.ShowPerkMessage(121, _actualPenalty, 0, DefendingUnit);
+                CombatUI.instance.ShowPerkMessage(121, _armorPenalty, 0, DefendingUnit);
             }
         }
         else
@@ -3550,7 +3546,7 @@ public static class Combat
     private static void SpeedBall()
     {
         CombatUI.instance.ShowActionMessage(GameText.accessory2ca, AttackingUnit);
-        AttackingUnit.inhalerBonus = 4;
+        AttackingUnit.inhalerBonus = GameData.inhalerBonus;
 
         // Stamina can go above the unit's maximum here because it is not clamped.
         AttackingUnit.storedStamina += AttackingUnit.inhalerBonus;
@@ -3879,7 +3875,7 @@ public static class Combat
         if (AttackingUnit.doUntoOthersPerkTaken && DefendingUnit.GetCriticalChance() >= GameData.doUntoOtherTrigger)
         {
             AttackingUnit.doUntoOthersBonus = GameData.doUntoOtherBonus;
-            CombatUI.instance.CombatLogEntry(225, AttackingUnit, 10);
+            CombatUI.instance.CombatLogEntry(225, AttackingUnit, GameData.doUntoOtherBonus);
         }
     }
     /// <summary>
@@ -4133,7 +4129,7 @@ public static class Combat
             if(DefendingUnit.level >= 20)
             {
                 AttackingUnit.grandpaSnuffBonus = GameData.grandpaSnuffBonus;
-                CombatUI.instance.CombatLogEntry(241, AttackingUnit, 10);
+                CombatUI.instance.CombatLogEntry(241, AttackingUnit, GameData.grandpaSnuffBonus);
             }
         }
     }
