@@ -516,24 +516,16 @@ public class Item
     //damage formulas
     public int GetWeaponDamage()
     {
-        int thisDamage = 0;
-
         // hitDamageBonus is the total from CalculateTotalBonuses, so this reads stale values until
         // that has run. For example, base 10 with bonus 3 gives 13.
-        thisDamage = thisDamage + weaponBaseDamage + hitDamageBonus;
-
-        return thisDamage;
+        return weaponBaseDamage + hitDamageBonus;
     }
 
     public int GetWeaponCriticalDamage()
     {
-        int thisDamage = 0;
-
         // criticalDamageBonus is only fed by kill bonuses in CalculateTotalBonuses, so upgrades
         // and mods never raise critical damage.
-        thisDamage = thisDamage + weaponBaseCriticalDamage + criticalDamageBonus;
-
-        return thisDamage;
+        return weaponBaseCriticalDamage + criticalDamageBonus;
     }
 
     //description functions
@@ -1486,19 +1478,17 @@ public class Item
     {
         // For example, armorPoints 8 with armorBonus 2 gives 10. The bonus is only current after
         // CalculateTotalBonuses.
-        int thisHitPoints = (armorPoints + armorBonus);
-        return thisHitPoints;
+        return armorPoints + armorBonus;
     }
     public int GetHitPoints()
     {
-        int thisHitPoints = (hitPoints + hitPointsBonus);
-        return thisHitPoints;
+        return hitPoints + hitPointsBonus;
     }
     public int GetHitCritPenalty()
     {
         // hitCritBonus reduces the penalty. For example, penalty 5 with bonus 2 gives 3.
-        int thisPenalty = (hitCritPenalty - hitCritBonus);
-        return thisPenalty;
+        return hitCritPenalty - hitCritBonus;
+
     }
 
     //get item bonus descriptions

@@ -543,9 +543,7 @@ public class Unit {
     }
 
     public string GetOriginLabel() {
-        String _return = "Fishmonger";
-
-        return _return;
+        return "Fishmonger";
     }
 
     /// <summary>
@@ -806,9 +804,7 @@ public class Unit {
         // The penalty terms (_input12 morale, _input14 sickness, injury and disease, _input10
         // laws) are subtracted, and everything else is added. The total is clamped to 0..1000. For
         // example, 100 base + 20 accessory - 25 morale penalty gives 95.
-        int _output = Mathf.Clamp(initiative + _input + _input3 + _input6 + _input8 + _input16 + _input22 + _input24 + _input18 + _input20 - _input12 - _input14 - _input5 - _input10, 0, 1000);
-
-        return _output;
+        return Mathf.Clamp(initiative + _input + _input3 + _input6 + _input8 + _input16 + _input22 + _input24 + _input18 + _input20 - _input12 - _input14 - _input5 - _input10, 0, 1000);
     }
 
     public int GetHitPoints() {
@@ -890,9 +886,7 @@ public class Unit {
 
         // The clamp range is 0..3000. Hit points from gear, perks, treasure and buildings are
         // added, and the sickness and injury terms plus the law penalties are subtracted.
-        int _output = Mathf.Clamp(hitPoints + _input + _input5 + _input3 + _input8 + _input16 + _input12 + _input14 + _input20 + _input22 - _input24 - _input6 - _input10 - _input18, 0, 3000);
-
-        return _output;
+        return Mathf.Clamp(hitPoints + _input + _input5 + _input3 + _input8 + _input16 + _input12 + _input14 + _input20 + _input22 - _input24 - _input6 - _input10 - _input18, 0, 3000);
     }
 
     /// <summary>
@@ -951,9 +945,7 @@ public class Unit {
 
         // Sickness and injury penalties are not applied to stamina. They only feed initiative, hit
         // points, hit chance, crit chance and hit damage.
-        int _output = Mathf.Clamp(stamina + _input3 - _input - _input5 + _input10 + _input8 + _input12 + _input14, 0, 100);
-
-        return _output;
+        return Mathf.Clamp(stamina + _input3 - _input - _input5 + _input10 + _input8 + _input12 + _input14, 0, 100);
     }
 
     /// <summary>
@@ -1020,9 +1012,7 @@ public class Unit {
 
         // Example: 50 base + 10 weapon - 5 helmet - 5 suppression gives 50. The clamp keeps any
         // stacking of bonuses inside 0..100.
-        int _output = Mathf.Clamp(hitChance + _input6 + _input8 + _input14 + _input4 + _input10 + _input20 - _input22 - _input - _input12 - _input16 - _input2, 0, 100);
-
-        return _output;
+        return Mathf.Clamp(hitChance + _input6 + _input8 + _input14 + _input4 + _input10 + _input20 - _input22 - _input - _input12 - _input16 - _input2, 0, 100);
     }
 
 
@@ -1108,9 +1098,7 @@ public class Unit {
         int _input23 = 0;
         _input23 = DeductSickPenalty(10) + DeductInjuryPenalty(10) + DeductDiseasePenalty(10) + DeductPermanentInjuryPenalty(10);
 
-        int _output = Mathf.Clamp(hitDamage + _input + _input3 + _input5 + _input9 + _input13 + _input15 + _input17 + _input21 - _input23 - _input7 - _input11 - _input19, 0, 10000);
-
-        return _output;
+        return Mathf.Clamp(hitDamage + _input + _input3 + _input5 + _input9 + _input13 + _input15 + _input17 + _input21 - _input23 - _input7 - _input11 - _input19, 0, 10000);
     }
 
 
@@ -1163,9 +1151,7 @@ public class Unit {
 
         // Clamped to 0..100. The strong-back penalty and gear hit and crit penalties are
         // subtracted.
-        int _output = Mathf.Clamp(criticalChance + _input2 + _input3 + _input4 + _input7 + _input10 - _input12 - _input - _input8, 0, 100);
-
-        return _output;
+        return Mathf.Clamp(criticalChance + _input2 + _input3 + _input4 + _input7 + _input10 - _input12 - _input - _input8, 0, 100);
     }
 
 
@@ -1217,9 +1203,7 @@ public class Unit {
         // and disease do not touch it.
         _input11 = DeductInjuryPenalty(6) + DeductPermanentInjuryPenalty(6);
 
-        int _output = Mathf.Clamp(criticalDamage + _input + _input2 + _input3 + _input4 + _input5 + _input6 + _input9 - _input11 - _input03 + _input8, 0, 1000);
-
-        return _output;
+        return Mathf.Clamp(criticalDamage + _input + _input2 + _input3 + _input4 + _input5 + _input6 + _input9 - _input11 - _input03 + _input8, 0, 1000);
     }
 
 
@@ -1254,9 +1238,7 @@ public class Unit {
 
         // Armor points are capped at 40, whatever the gear and perks add. For example, 10 base +
         // 35 gear - 0 gives 40.
-        int _output = Mathf.Clamp(armorPoints + _input - _input02, 0, 40);
-
-        return _output;
+        return Mathf.Clamp(armorPoints + _input - _input02, 0, 40);
     }
 
     /// <summary>
@@ -4046,16 +4028,16 @@ public class Unit {
         MiscGameData.totalCounter++;
         bool _OriginAssigned = false;
         int _roll = 4;
-        float _HP = 7.2f;
-        float _STAM = 1f;
+        float _HP = 1f;
+        float _STAM = 7.2f;
         float _HITCH = 1f;
         float _HITD = 3f;
         float _CRITC = 1.4f;
         float _CRITD = 5.7f;
 
         List<int> _bio = new List<int>();
-        _bio.Add((int)(hitPoints * _STAM));
-        _bio.Add((int)(stamina * _HP));
+        _bio.Add((int)(hitPoints * _HP));
+        _bio.Add((int)(stamina * _STAM));
         _bio.Add((int)(hitChance * _HITCH));
         _bio.Add((int)(hitDamage * _HITD));
         _bio.Add((int)(criticalChance * _CRITC));
@@ -4063,7 +4045,7 @@ public class Unit {
         _bio.Sort((x, y) => y.CompareTo(x));
 
         //get highest hp roll
-        if ((int)(hitPoints * _STAM) == _bio[0]) {
+        if ((int)(hitPoints * _HP) == _bio[0]) {
             MiscGameData.hitPointCounter++;
             _OriginAssigned = true;
             // _roll is 4, so only bio texts 0..3 are picked. Cases 4 and 5 are not reached.
@@ -4099,7 +4081,7 @@ public class Unit {
         }
 
         //get highest stamina roll
-        if ((int)(stamina * _HP) == _bio[0] && !_OriginAssigned) {
+        if ((int)(stamina * _STAM) == _bio[0] && !_OriginAssigned) {
             MiscGameData.staminaCounter++;
             _OriginAssigned = true;
             int _input = UnityEngine.Random.Range(0, _roll);
