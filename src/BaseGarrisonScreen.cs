@@ -332,8 +332,7 @@ public class BaseGarrisonScreen : MonoBehaviour {
     /// </summary>
     public void GenerateNewParty() {
 
-        Vector3 playerBaseLocationVect = Lists.PlayerBaseList[0].LocationVector;
-        GenerateAsset.instance.GenerateRaiderParty(playerBaseLocationVect);
+        GenerateAsset.instance.GenerateRaiderParty(Lists.PlayerBaseList[0].LocationVector);
         BanditBaseWindow.instance.SelectedPlayerParty = Lists.PlayerPartyList[0];
         Lists.PlayerPartyList[0].GetComponent<FoW.FogOfWarUnit>().UpdateCircleRadius();
         BanditBaseWindow.instance.rightClicked = false;

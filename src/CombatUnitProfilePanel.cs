@@ -53,15 +53,15 @@ public class CombatUnitProfilePanel : MonoBehaviour
 		}
 		if (_unit.isBleeding)
 		{
-			int num = GameData.bleedAmount;
+			int _bleedAmount = GameData.bleedAmount;
 			// The heavier bleed adds modBleed to the base amount; with bleedAmount 3 and modBleed
 			// 2 the tooltip reads "(-5)".
 			if (_unit.isBleedingMore)
 			{
-				num = GameData.bleedAmount + GameData.modBleed;
+				_bleedAmount = GameData.bleedAmount + GameData.modBleed;
 			}
 			BleedingIcon.gameObject.SetActive(true);
-			BleedingIcon.GetComponent<TooltipTrigger>().CustomTooltipMessage(GameText.statusBleed + "\n(-" + num + ") " + GameText.hitPoints + "/" + GameText.turn);
+			BleedingIcon.GetComponent<TooltipTrigger>().CustomTooltipMessage(GameText.statusBleed + "\n(-" + _bleedAmount + ") " + GameText.hitPoints + "/" + GameText.turn);
 		}
 		// Either stamina effect shows the same icon and the same kneeCapPenalty figure, so the
 		// tooltip does not tell them apart and does not add them.
@@ -87,19 +87,19 @@ public class CombatUnitProfilePanel : MonoBehaviour
 		}
 		if (_unit.shieldsUpCombatBonus != 0 || _unit.guardedStanceCombatBonus != 0)
 		{
-			int num2 = 0;
+			int _blockBonus = 0;
 			if (_unit.shieldsUpCombatBonus != 0)
 			{
-				num2 = _unit.shieldsUpCombatBonus;
+				_blockBonus = _unit.shieldsUpCombatBonus;
 			}
 			// When both block bonuses are nonzero, this one overwrites the shields-up value, so
 			// the tooltip shows only the guarded-stance bonus, not their sum.
 			if (_unit.guardedStanceCombatBonus != 0)
 			{
-				num2 = _unit.guardedStanceCombatBonus;
+				_blockBonus = _unit.guardedStanceCombatBonus;
 			}
 			BlockIcon.gameObject.SetActive(true);
-			BlockIcon.GetComponent<TooltipTrigger>().CustomTooltipMessage(GameText.statusBlock + "\n(+" + num2 + "%) " + GameText.blockChance);
+			BlockIcon.GetComponent<TooltipTrigger>().CustomTooltipMessage(GameText.statusBlock + "\n(+" + _blockBonus + "%) " + GameText.blockChance);
 		}
 		if (_unit.wasHarshLanguaged)
 		{

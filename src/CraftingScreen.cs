@@ -1516,8 +1516,7 @@ public class CraftingScreen : MonoBehaviour
         // the panel by checking the lists instead.
         if(InventoryBoxList.Count != 0)
         {
-            InventoryBoxSmall _boxSmall = InventoryBoxList[0];
-            SelectItem(InventoryList[0], _boxSmall);
+            SelectItem(InventoryList[0], InventoryBoxList[0]);
         }
     }
 

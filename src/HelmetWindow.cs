@@ -109,7 +109,7 @@ public class HelmetWindow : MonoBehaviour
 
         foreach (Helmet _helmet in helmetInventory)
         {
-            GameObject T = Instantiate(Resources.Load<GameObject>("UI-MarketEquipmentPanel")) as GameObject;
+            GameObject T = Instantiate(Resources.Load<GameObject>("UI-MarketEquipmentPanel"));
             T.transform.SetParent(InventoryGrid.transform, false);
             T.transform.localPosition = Vector3.zero;
 

@@ -474,23 +474,23 @@ public static class ItemStatComparison
     /// </summary>
     static string PlusMinus(int _amount)
     {
-        string _var;
+        string _sign;
 
         if (_amount > 0)
         {
-            _var = "+";
+            _sign = "+";
         }
         else
         {
-            _var = "";
+            _sign = "";
         }
 
         if (_amount != 0)
         {
-            return _var + _amount.ToString();
+            return _sign + _amount.ToString();
         }
 
-        return _var = "--";
+        return "--";
     }
 
     /// <summary>
@@ -499,15 +499,15 @@ public static class ItemStatComparison
     /// </summary>
     static string PlusMinusInvert(int _amount)
     {
-        string _var;
+        string _sign;
 
         if (_amount > 0)
         {
-            _var = "-";
+            _sign = "-";
         }
         else
         {
-            _var = "+";
+            _sign = "+";
         }
 
         if (_amount < 0)
@@ -517,10 +517,10 @@ public static class ItemStatComparison
 
         if (_amount != 0)
         {
-            return _var + _amount.ToString();
+            return _sign + _amount.ToString();
         }
 
-        return _var = "--";
+        return "--";
     }
 
 }

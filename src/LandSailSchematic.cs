@@ -125,14 +125,14 @@ public class LandSailSchematic
     /// </summary>
     public bool CheckIfSchematicAlreadyHave()
     {
-        bool _bool = false;
+        bool _alreadyHave = false;
 
         if (PlayerOperation.OrganizationLandSailSchematics.Any(p => p.schematicNumber == schematicNumber))
         {
-            _bool = true;
+            _alreadyHave = true;
         }
 
-        return _bool;
+        return _alreadyHave;
     }
 
     /// <summary>

@@ -879,8 +879,7 @@ public class ResourcesScreen : MonoBehaviour
         // the whole prefix as one string, so a label must not begin with any of those letters, a
         // colon, or a space it needs to keep.
         string toRemove = "Amount:";
-        string result = AvailableAmountLabel.text.TrimStart(toRemove.ToCharArray());
-        AvailableAmountLabel.text = result;
+        AvailableAmountLabel.text = AvailableAmountLabel.text.TrimStart(toRemove.ToCharArray());
     }
 
 

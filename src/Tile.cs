@@ -276,14 +276,12 @@ public class Tile : MonoBehaviour
 
     public void GenerateSchematic(int _number)
     {
-        LandSailSchematic temp = new LandSailSchematic(_number);
-        SchematicsAttached.Add(temp);
+        SchematicsAttached.Add(new LandSailSchematic(_number));
     }
 
     public void GenerateArtillerySchematic(int _number)
     {
-        ArtillerySchematic temp = new ArtillerySchematic(_number);
-        ArtillerySchematicsAttached.Add(temp);
+        ArtillerySchematicsAttached.Add(new ArtillerySchematic(_number));
     }
 
     /// <summary>
