@@ -161,7 +161,7 @@ public static class GameData
     public const int groinPlateBonus = 10;              //Hit points
     public const int skullCupBonus = 5;                 //Hit points
 
-    //Perks: Brutician
+    //Perks: Masochist
     public const int idiotsBellowBonus = 10;            //Hit points
     public const int idiotsBellowPenalty = 10;          //Hit chance
     public const int leatherSkinBonus = 5;              //Hit points
@@ -203,7 +203,7 @@ public static class GameData
     public const int bornToKillBonus = 3;               //Damage
     public const int bornToKillTrigger = 130;           //Initiative over
 
-    //Perks: Masochist
+    //Perks: Brutician
     public const int howsTheBreathBonus = 2;            //Stamina
     public const int dogOfWarBonus = 1;                 //Stamina
     public const int cantTouchThisBonus = 10;           //Block chance

@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// One of the sidebar's three view buttons. The button's own Image is tinted with ButtonImage, the
-/// older icon drawn on it.
+/// One of the sidebar's three view buttons. ButtonImage is the older icon drawn on it; the sidebar
+/// tints it together with the button's own Image.
 /// </summary>
 public class UnitPanelButton : MonoBehaviour
 {
