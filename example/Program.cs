@@ -155,8 +155,7 @@ public static class Program
     /// followed by [i] (an element) and /i (a child of its object, whose components' fields come next).</summary>
     private static void Click(string path, StringBuilder output)
     {
-        object target = Resolve(path);
-        Selectable widget = target as Selectable;
+        Selectable widget = Resolve(path) as Selectable;
         if (widget == null)
         {
             output.AppendLine(path + " is not a button or toggle");

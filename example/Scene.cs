@@ -6,7 +6,7 @@ using UnityEngine;
 /// <summary>
 /// The game's scene, as the Unity editor would hold it: one GameObject for each scene singleton and
 /// screen, awakened in the order the code needs, the decorations that widgets carry, and the prefabs
-/// of PrefabAccess. Only the classes that are in the build are loaded.
+/// of PrefabAccess.
 /// </summary>
 public static class Scene
 {
@@ -71,12 +71,11 @@ public static class Scene
         }
 
         // The start code fills the texts before any screen reads one.
-        GameType("GameText")?.GetMethod("English")?.Invoke(null, null);
+        GameText.English();
 
         GameObject camera = new GameObject("Main Camera");
         camera.AddComponent<Camera>();
-        if (GameType("CameraFollow") != null)
-            camera.AddComponent(GameType("CameraFollow"));
+        camera.AddComponent<CameraFollow>();
 
         foreach (string name in Objects)
         {

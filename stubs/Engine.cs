@@ -22,8 +22,8 @@ namespace UnityEngine
         /// <summary>Elements that a serialized array or list of widgets gets when the scene fills it.</summary>
         public static int defaultArraySize = 20;
 
-        /// <summary>Blank sprites that a serialized sprite array or list gets.</summary>
-        public static int spriteArraySize = 200;
+        /// <summary>Blank sprites or audio clips that a serialized array or list of them gets.</summary>
+        public static int placeholderArraySize = 200;
 
         private const int maxFillDepth = 8;
 
@@ -412,7 +412,7 @@ namespace UnityEngine
                 if (arraySizes.TryGetValue(t.FullName + "." + field.Name, out int size))
                     return size;
             }
-            return element == typeof(Sprite) || element == typeof(AudioClip) ? spriteArraySize : defaultArraySize;
+            return element == typeof(Sprite) || element == typeof(AudioClip) ? placeholderArraySize : defaultArraySize;
         }
 
         private static bool Fillable(Type t)

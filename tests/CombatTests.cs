@@ -9,8 +9,7 @@ using Xunit;
 /// </summary>
 public class CombatTests
 {
-    /// <summary>A wasteland party, its units made the way GenerateAsset makes them (no code of the
-    /// game sends one against the player yet).</summary>
+    /// <summary>A wasteland party, its units made the way GenerateAsset makes them.</summary>
     static NPCParty EnemyParty(params int[] _ids)
     {
         NPCParty party = new GameObject("Enemy Party").AddComponent<NPCParty>();
@@ -98,7 +97,7 @@ public class CombatTests
         }
         Lists.PlayerBaseList[0].inventoryAmmo = 200;
         NPCParty enemy = EnemyParty(0, 0, 0);
-        ((LocationDefense)Scene.Find("LocationDefense")).Open(town, enemy, false);
+        LocationDefense.instance.Open(town, enemy, false);
         Program.Run("call LocationDefense.Defend");
         Assert.Equal(15, Combat.combatType);
         Assert.Equal("", Program.Run("click CombatUI.AutoResolveToggle"));

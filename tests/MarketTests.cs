@@ -170,7 +170,7 @@ public class MarketTests
         PassDayAfter(30);
         Assert.Equal((2, 1), (Raiders.MiscGameData.month, Raiders.MiscGameData.day));
         Assert.True(Organization.blackMarketAvailable);
-        Assert.Equal(5000, Organization.blackMarketChipsAvailable);
+        Assert.Equal(PlayerOrganization.blackMarketChipsPerVisit, Organization.blackMarketChipsAvailable);
     }
 
     [Fact]
