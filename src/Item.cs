@@ -1488,7 +1488,6 @@ public class Item
     {
         // hitCritBonus reduces the penalty. For example, penalty 5 with bonus 2 gives 3.
         return hitCritPenalty - hitCritBonus;
-
     }
 
     //get item bonus descriptions
